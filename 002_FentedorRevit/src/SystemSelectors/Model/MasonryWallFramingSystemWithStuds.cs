@@ -1,0 +1,42 @@
+using System.Diagnostics;
+
+namespace Fentedor.Revit.SystemSelectors.Model
+{
+    /// <summary>
+    /// Information about a masonry wall framing system with steel studs.
+    /// </summary>
+    [DebuggerDisplay("{" + nameof(Code) + "} - {" + nameof(UniqueId) + "}")]
+    public class MasonryWallFramingSystemWithStuds : FentedorFramingSystem, IMasonryWallFramingSystemWithStuds
+    {
+        /// <inheritdoc />
+        public int? MaxWallHeight { get; set; }
+
+        /// <inheritdoc />
+        public string StudConfiguration { get; set; }
+
+        /// <inheritdoc />
+        public string StudEnhancement { get; set; }
+
+        /// <inheritdoc />
+        public StudSpec StudType { get; set; }
+
+        /// <summary>
+        /// Exposes the stud spec as IStudSpec so GetStudType can read it through the interface;
+        /// hidden because it mirrors StudType.
+        /// </summary>
+        [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+        IStudSpec IMasonryWallFramingSystemWithStuds.StudType => StudType;
+
+        /// <inheritdoc />
+        public string StudSpacing { get; set; }
+
+        /// <inheritdoc />
+        public string HeadTrack { get; set; }
+
+        /// <inheritdoc />
+        public string BaseTrack { get; set; }
+
+        /// <inheritdoc />
+        public string NoggingTrack { get; set; }
+    }
+}
