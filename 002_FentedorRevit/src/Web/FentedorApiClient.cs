@@ -6,7 +6,6 @@ using Fentedor.Revit.Composition;
 using Fentedor.Revit.Extensions;
 using Fentedor.Revit.Logging.Serilog;
 using Fentedor.Revit.Web.Data;
-using Fentedor.Revit.Web.Data.Parameters;
 using Fentedor.Revit.Web.Deserializers;
 using Fentedor.Revit.Web.Messages;
 using System;

@@ -1,5 +1,4 @@
 using Fentedor.Revit.Web.Configuration;
-using Fentedor.Revit.Web.Utility;
 using System;
 
 namespace Fentedor.Revit.Web

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fentedor.Revit.SystemSelectors.Model;
+using Fentedor.Revit.Web.Data;
 using Fentedor.Revit.Web.Select;
 
 namespace Fentedor.Revit.SystemSelectors.Data

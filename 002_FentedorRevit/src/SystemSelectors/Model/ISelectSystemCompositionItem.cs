@@ -5,7 +5,7 @@ namespace Fentedor.Revit.SystemSelectors.Model
     /// <summary>
     /// Tree of name and value pairs; sub items nest to any depth.
     /// </summary>
-    public interface ISelectSystemCompositionItem
+    public partial interface ISelectSystemCompositionItem
     {
         string Name { get; }
 

@@ -6,7 +6,7 @@ namespace Fentedor.Revit.SystemSelectors.Model
     /// <summary>
     /// A property item that can hold nested composition items.
     /// </summary>
-    public interface ISelectSystemCompositionItem : ISelectSystemPropertyItem
+    public partial interface ISelectSystemCompositionItem : ISelectSystemPropertyItem
     {
     }
 
