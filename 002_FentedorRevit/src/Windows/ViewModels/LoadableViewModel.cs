@@ -16,7 +16,7 @@ namespace Fentedor.Revit.Windows.ViewModels
     /// <summary>
     /// Represents the base class for a view model that can be loaded.
     /// </summary>
-    public abstract class LoadableViewModel : ActivatableViewModel, ILoadableViewModel
+    public abstract class LoadableViewModel : ActivatableViewModel, ILoadableViewModel, IDisposable
     {
         #region Fields
 
