@@ -95,10 +95,10 @@ namespace Fentedor.Revit.SystemSelectors
                     // one is duplicated from the base type.
                     var wallType = GetWallType(data.Name) ?? CreateWallType(data.Name);
 
-                    wallType.SetParameter(BuiltInParameter.FIRE_RATING,                 data.FireRating, addIfMissing: true);
-                    wallType.SetParameter(BuiltInParameter.FUNCTION_PARAM,              0,               addIfMissing: true);
-                    wallType.SetParameter(BuiltInParameter.WRAPPING_AT_INSERTS_PARAM,   0,               addIfMissing: true);
-                    wallType.SetParameter(BuiltInParameter.STRUCTURAL_ANALYTICAL_MODEL, 0,               addIfMissing: true);
+                    wallType.SetParameter(BuiltInParameter.FIRE_RATING,                 data.FireRating, throwIfMissing: false);
+                    wallType.SetParameter(BuiltInParameter.FUNCTION_PARAM,              0,               throwIfMissing: false);
+                    wallType.SetParameter(BuiltInParameter.WRAPPING_AT_INSERTS_PARAM,   0,               throwIfMissing: false);
+                    wallType.SetParameter(BuiltInParameter.STRUCTURAL_ANALYTICAL_MODEL, 0,               throwIfMissing: false);
 
                     await CreateTypeAsync(data, wallType, cancellationToken);
 
@@ -378,13 +378,13 @@ namespace Fentedor.Revit.SystemSelectors
         private async Task CreateTypeAsync<T>(Web.Data.ISystemModelData data, T type, CancellationToken cancellationToken)
             where T : HostObjAttributes
         {
-            type.SetParameter(BuiltInParameter.ALL_MODEL_MODEL,             data.Model,             addIfMissing: true);
-            type.SetParameter(BuiltInParameter.ALL_MODEL_MANUFACTURER,      data.Manufacturer,      addIfMissing: true);
-            type.SetParameter(BuiltInParameter.ALL_MODEL_URL,               data.Url,               addIfMissing: true);
-            type.SetParameter(BuiltInParameter.ALL_MODEL_DESCRIPTION,       data.Description,       addIfMissing: true);
+            type.SetParameter(BuiltInParameter.ALL_MODEL_MODEL,             data.Model,             throwIfMissing: false);
+            type.SetParameter(BuiltInParameter.ALL_MODEL_MANUFACTURER,      data.Manufacturer,      throwIfMissing: false);
+            type.SetParameter(BuiltInParameter.ALL_MODEL_URL,               data.Url,               throwIfMissing: false);
+            type.SetParameter(BuiltInParameter.ALL_MODEL_DESCRIPTION,       data.Description,       throwIfMissing: false);
             // Type comments are always cleared on the type.
-            type.SetParameter(BuiltInParameter.ALL_MODEL_TYPE_COMMENTS,     (string)null,           addIfMissing: true);
-            type.SetParameter(BuiltInParameter.UNIFORMAT_CODE,              data.AssemblyCode,      addIfMissing: true);
+            type.SetParameter(BuiltInParameter.ALL_MODEL_TYPE_COMMENTS,     (string)null,           throwIfMissing: false);
+            type.SetParameter(BuiltInParameter.UNIFORMAT_CODE,              data.AssemblyCode,      throwIfMissing: false);
 
 
             // Shared parameters are keyed by Guid; ToDictionary throws on a duplicate Guid.

@@ -50,9 +50,9 @@ public partial class SystemSelectorsWindow : Window
         this.LoginButton.AddHandler(MouseUpEvent, (MouseButtonEventHandler)this.OnLoginButtonMouseUp, true);
         this.LoginButton.Click += this.OnLoginButtonClick;
         
-        // The ContextMenu is built in code, not XAML. It has no logical parent, so its DataContext
-        // is inherited from the placement target. The command bindings below rely on that to reach
-        // the window's view model.
+        // The ContextMenu is built in code, not XAML. It has no logical parent and does not inherit
+        // the placement target's DataContext, so OnDataContextChanged hands it the window's view
+        // model. The command bindings below rely on that to reach it.
         this.mainMenu = new ContextMenu { PlacementTarget = this.MenuButton, Placement = PlacementMode.Left };
         this.signInOrOutMenuItem = new MenuItem();
         this.mainMenu.Items.Add(this.signInOrOutMenuItem);
@@ -118,6 +118,7 @@ public partial class SystemSelectorsWindow : Window
                 newViewModel.FentedorSelectViewModel.AddPropertyChangedHandler(
                     this.OnFentedorSelectViewModelPropertyChanged);
         }
+        this.mainMenu.DataContext = e.NewValue;
         // Refreshes the visible state right away for the new context. Without this, the window
         // would show stale values until the next property change.
         this.OnModeChanged();

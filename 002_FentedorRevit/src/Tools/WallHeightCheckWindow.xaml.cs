@@ -6,7 +6,7 @@ namespace Fentedor.Revit.Tools
     {
         public WallHeightCheckWindow()
         {
-            // Loads the XAML; AddToProjectButton stays null until this has run.
+            // Loads the XAML; the DataContext (a WallHeightCheckWindowViewModel) is set by the caller.
             InitializeComponent();
         }
     }

@@ -17,6 +17,8 @@ using Fentedor.Revit.Logging.Serilog;
 using Fentedor.Revit.Services;
 using Fentedor.Revit.SystemSelectors;
 using Fentedor.Revit.SystemSelectors.Data;
+using Fentedor.Revit.SystemSelectors.Data.ceilingattenuationclass;
+using Fentedor.Revit.SystemSelectors.Data.ceilingunderjoist;
 using Fentedor.Revit.SystemSelectors.Data.Factories;
 using Fentedor.Revit.SystemSelectors.Factories;
 using Fentedor.Revit.SystemSelectors.Parameters;
@@ -295,6 +297,9 @@ namespace Fentedor.Revit.Composition {
       // Command implementations are resolved as their concrete type, so each invocation that
       // resolves one gets a new instance.
       builder.RegisterType<SystemSelectorCommandImpl>();
+      builder.RegisterType<PurgeCommandImpl>();
+      builder.RegisterType<ExportMaterialsCommandImpl>();
+      builder.RegisterType<DocumentPurger>().AsImplementedInterfaces();
       // The proxies are registered as self with the default lifetime, so each resolve wraps a new
       // instance.
       builder.RegisterType<DocumentProxy>();

@@ -22,7 +22,7 @@ namespace Fentedor.Revit.DB
 		public static IEnumerable<ElementId> Append(this IEnumerable<ElementId> source, IEnumerable<long> ids)
 		{
 			// Each long is wrapped in a new ElementId lazily, as the sequence is enumerated.
-			return source.Append(ids.Select(id => new ElementId(id)));
+			return source.Concat(ids.Select(id => new ElementId(id)));
 		}
 	}
 }

@@ -37,8 +37,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
         }
 
         /// <summary>
-        /// Result stays null when fetching the model throws, so callers see no outcome rather than
-        /// Failed in that case.
+        /// Result is Failed when fetching the model throws.
         /// </summary>
         public async Task ExecuteAsync(CancellationToken cancellationToken)
         {
@@ -66,6 +65,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
                 logger.Error(e, b => b
                     .Append("Error retrieving model data")
                     .AppendDetails(System));
+                Result = AddSystemToProjectTaskResult.Failed;
                 return;
             }
             if (model == null)

@@ -56,10 +56,11 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
             logger.Information("Signing in");
             try
             {
-                // If getting the user details fails, the token stays set, so IsLoggedIn may be
-                // true even though the property notifications below never fire.
-                authToken = await client.AuthenticateAsync(userName, password, cancellationToken);
-                userDetails = await client.GetUserDetailsAsync(authToken, cancellationToken);
+                // The token is kept only once the user details have been read, so a failed
+                // details call leaves the context signed out.
+                var token = await client.AuthenticateAsync(userName, password, cancellationToken);
+                userDetails = await client.GetUserDetailsAsync(token, cancellationToken);
+                authToken = token;
                 OnPropertyChanged(nameof(IsLoggedIn));
                 OnPropertyChanged(nameof(UserEmail));
                 OnPropertyChanged(nameof(UserName));

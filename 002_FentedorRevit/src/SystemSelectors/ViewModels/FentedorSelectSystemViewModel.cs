@@ -95,7 +95,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
             {
                 // A decode failure is only logged; the image remains in the cache and is returned
                 // again on later requests.
-                image = imageFactory.CreateImage(uri);
+                image = imageFactory.CreateImage(new Uri(uri));
                 image.DecodeFailed += OnImageDecodeFailed;
                 images.Add(uri, image);
             }
@@ -239,7 +239,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
         {
             // Opens the model URL when it is present and not N/A; otherwise it opens the print URI
             // built from the project system id.
-            using var _ = Process.Start((Model?.Url.IsNullOrWhiteSpaceOrNA() == false ? new Uri(Model.Url) : uriFactory.GetPrintSystemUri(Data.ProjectSystemId)).ToString());
+            using var _ = Process.Start((Model?.Url.IsNullOrWhiteSpaceOrNA() == false ? new Uri(Model.Url) : uriFactory.GetPrintSystemUri(Data.ProjectSystemId, UriKind.Absolute)).ToString());
         }
         
         public ICommand PrintCommand { get; }

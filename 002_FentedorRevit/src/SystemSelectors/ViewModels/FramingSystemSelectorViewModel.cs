@@ -10,7 +10,9 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
 
     using Logging.Serilog;
     using SystemSelectors.Data.Factories;
+    using SystemSelectors.Filters;
     using SystemSelectors.Model;
+    using SystemSelectors.ViewModels.Filters;
     using SystemSelectors.ViewModels.Filters.Factories;
     using Web;
     using Web.Data;
@@ -55,9 +57,9 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
 
             // Type info and filters come from the first option alone, which assumes every option
             // returned shares one system type; with no options, neither the type nor any filter is
-            // set.
+            // set. They are made by the first load that has options; a reload keeps them.
             var firstSystem = options.Systems.Select(x => new { x.SystemType, x.Title }).FirstOrDefault();
-            if (firstSystem != null)
+            if (firstSystem != null && FramingSystemType == null)
             {
                 FramingSystemType = framingSystemTypeInfoFactory.CreateFramingSystemTypeInfo(options.MetaData, firstSystem.SystemType, firstSystem.Title);
                 // Filters are added before the systems exist, so OnFilterAdded fills

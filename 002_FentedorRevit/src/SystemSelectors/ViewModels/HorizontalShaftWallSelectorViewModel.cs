@@ -4,7 +4,6 @@ using Fentedor.Revit.SystemSelectors.Data;
 using Fentedor.Revit.SystemSelectors.Filters;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.ViewModels.Filters;
-using Fentedor.Revit.SystemSelectors.ViewModels.Utils;
 using Fentedor.Revit.Web;
 using Fentedor.Revit.Web.Data;
 using Fentedor.Revit.Web.Messages;
@@ -55,7 +54,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
             DiscreteFilterViewModel<IHorizontalShaftWallSystem, int?> cavitySizeFilter,
             DiscreteFilterViewModel<IHorizontalShaftWallSystem, int?> cavityStudSizeFilter,
             DiscreteFilterViewModel<IHorizontalShaftWallSystem, string> cavityInsulationFilter)
-            : base(logger?.ForContextEx<InternalSteelWallsSelectorViewModel>(), subTypeFilter, systemCodeFilter, new IFilter[]
+            : base(logger?.ForContextEx<HorizontalShaftWallSelectorViewModel>(), subTypeFilter, systemCodeFilter, new IFilter[]
             {
                 thicknessFilter,
                 fireProtectionFilter,

@@ -114,9 +114,9 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
       {
         // IntPtr.Zero is passed as the owner handle, so the window is not tied to a parent handle.
         var result = opStatusWindowService.ShowDialog(IntPtr.Zero, "SELECT | Fentedor", opVm);
-        // A Result of false from the status window counts as cancel. Null and true both fall
-        // through to the normal summary.
-        OnLoadModelsCompleted(opVm, result.Result == false, result.Exception);
+        // A Result of false without an exception counts as cancel; with an exception it is a
+        // failure. Null and true both fall through to the normal summary.
+        OnLoadModelsCompleted(opVm, result.Result == false && result.Exception == null, result.Exception);
       }
       catch (Exception ex)
       {

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Serilog;
 using Serilog.Core;
-using Fentedor.Revit.Data;
 using Fentedor.Revit.Logging.Serilog;
 using Fentedor.Revit.SystemSelectors.Data;
 using Fentedor.Revit.SystemSelectors.Model;

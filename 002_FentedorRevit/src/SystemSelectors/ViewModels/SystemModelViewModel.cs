@@ -6,6 +6,7 @@ using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.Web;
 using Fentedor.Revit.Web.Data;
 using Fentedor.Revit.Windows.Input;
+using Fentedor.Revit.Windows.Threading;
 using Fentedor.Revit.Windows.ViewModels;
 using System;
 using System.ComponentModel;
@@ -48,7 +49,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
     {
       // Loading is offered only once the load has finished, and only for the statuses Unknown,
       // NotFound and Exists. Every input to this test raises CanExecuteChanged when it changes.
-      return LoadStatus == LoadStatus.Loaded && Status.In(ProjectItemStatus.Unknown, ProjectItemStatus.NotFound, ProjectItemStatus.Exists);
+      return LoadStatus == AsyncStatus.Default && Status.In(ProjectItemStatus.Unknown, ProjectItemStatus.NotFound, ProjectItemStatus.Exists);
     }
 
     private async Task<ISystemModelData?> GetModelAsync(CancellationToken cancellationToken)

@@ -85,41 +85,41 @@ public class FentedorFramingSystemDataGridColumnFactory : DataGridColumnFactory<
         // 1+1+2+1+2+2+2 = 11, so a 2* column gets 2/11 of that width and a 1* column gets 1/11.
         // The trailing number is passed only in this overload. The other overloads call
         // CreateTextColumn without it.
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(ThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star), 91);
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(InternalSteelStudWallFramingSystem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star), 91);
         
-        yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(ThicknessItem.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star), 72);
+        yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(InternalSteelStudWallFramingSystem.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star), 72);
 
-        yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(ThicknessItem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 36);
+        yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(InternalSteelStudWallFramingSystem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 36);
 
-        yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(ThicknessItem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star), 55);
+        yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(InternalSteelStudWallFramingSystem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star), 55);
 
-        yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(ThicknessItem.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 40);
+        yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(InternalSteelStudWallFramingSystem.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 40);
 
-        yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(ThicknessItem.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 41);
+        yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(InternalSteelStudWallFramingSystem.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 41);
 
-        yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(ThicknessItem.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 57);
+        yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(InternalSteelStudWallFramingSystem.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star), 57);
     }
     
     /// <summary>
     /// Same seven columns and weights as the internal stud wall, but bound to
-    /// MasonryWallWithStudThicknessItem property names. Nothing extra is passed after the width,
+    /// MasonryWallFramingSystemWithStuds property names. Nothing extra is passed after the width,
     /// unlike the internal stud wall columns.
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(MasonryWallFramingSystemWithStudsTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(MasonryWallWithStudThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(MasonryWallFramingSystemWithStuds.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(MasonryWallWithStudThicknessItem.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(MasonryWallFramingSystemWithStuds.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(MasonryWallWithStudThicknessItem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(MasonryWallFramingSystemWithStuds.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(MasonryWallWithStudThicknessItem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(MasonryWallFramingSystemWithStuds.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(MasonryWallWithStudThicknessItem.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(MasonryWallFramingSystemWithStuds.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(MasonryWallWithStudThicknessItem.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(MasonryWallFramingSystemWithStuds.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(MasonryWallWithStudThicknessItem.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(MasonryWallFramingSystemWithStuds.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
     }
 
     /// <summary>
@@ -128,15 +128,15 @@ public class FentedorFramingSystemDataGridColumnFactory : DataGridColumnFactory<
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(MasonryWallFramingSystemWithFurringChannelsTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(MasonryWallWithFurringChannelThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(MasonryWallFramingSystemWithFurringChannels.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(MasonryWallWithFurringChannelThicknessItem.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(MasonryWallFramingSystemWithFurringChannels.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(MasonryWallWithFurringChannelThicknessItem.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(MasonryWallFramingSystemWithFurringChannels.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelMaxSpanField.Name, nameof(MasonryWallWithFurringChannelThicknessItem.FurringChannelMaxSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelMaxSpanField.Name, nameof(MasonryWallFramingSystemWithFurringChannels.FurringChannelMaxSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelAnchorAndClipDemandField.Name, nameof(MasonryWallWithFurringChannelThicknessItem.FurringChannelAnchorAndClipDemand), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelAnchorAndClipDemandField.Name, nameof(MasonryWallFramingSystemWithFurringChannels.FurringChannelAnchorAndClipDemand), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
     }
     
     /// <summary>
@@ -145,49 +145,49 @@ public class FentedorFramingSystemDataGridColumnFactory : DataGridColumnFactory<
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(MasonryWallFramingSystemWithFurringChannelsAndStudsTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelMaxSpanField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.FurringChannelMaxSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelMaxSpanField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.FurringChannelMaxSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelAnchorAndClipDemandField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.FurringChannelAnchorAndClipDemand), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelAnchorAndClipDemandField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.FurringChannelAnchorAndClipDemand), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(MasonryWallWithFurringChannelsAndStudThicknessItem.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(MasonryWallFramingSystemWithFurringChannelsAndStuds.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
     }
 
     /// <summary>
-    /// Binds to ThicknessItem, the same row type as the internal stud wall. The seventh column is
+    /// Binds to ShaftWallFramingSystem, with the internal stud wall's columns. The seventh column is
     /// EndTrack in place of NoggingTrack. The rows shown with these columns must expose an EndTrack
     /// property for the binding to resolve.
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(ShaftWallFramingSystemTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(ThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(ShaftWallFramingSystem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(ThicknessItem.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.MaxWallHeightField.Name, nameof(ShaftWallFramingSystem.MaxWallHeight), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(ThicknessItem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(ShaftWallFramingSystem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(ThicknessItem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(ShaftWallFramingSystem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(ThicknessItem.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.HeadTrackField.Name, nameof(ShaftWallFramingSystem.HeadTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(ThicknessItem.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.BaseTrackField.Name, nameof(ShaftWallFramingSystem.BaseTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.EndTrackField.Name, nameof(ThicknessItem.EndTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.EndTrackField.Name, nameof(ShaftWallFramingSystem.EndTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
     }
 
     /// <summary>
@@ -196,17 +196,17 @@ public class FentedorFramingSystemDataGridColumnFactory : DataGridColumnFactory<
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(SuspendedCeilingFramingSystemTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(SuspendedCeilingThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(SuspendedCeilingFramingSystem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(SuspendedCeilingThicknessItem.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(SuspendedCeilingFramingSystem.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(SuspendedCeilingThicknessItem.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(SuspendedCeilingFramingSystem.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpanField.Name, nameof(SuspendedCeilingThicknessItem.FurringChannelSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpanField.Name, nameof(SuspendedCeilingFramingSystem.FurringChannelSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpanTypeField.Name, nameof(SuspendedCeilingThicknessItem.FurringChannelSpanType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpanTypeField.Name, nameof(SuspendedCeilingFramingSystem.FurringChannelSpanType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.AnchorAndClipDemandField.Name, nameof(SuspendedCeilingThicknessItem.AnchorAndClipDemand), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.AnchorAndClipDemandField.Name, nameof(SuspendedCeilingFramingSystem.AnchorAndClipDemand), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
     }
 
     /// <summary>
@@ -216,45 +216,45 @@ public class FentedorFramingSystemDataGridColumnFactory : DataGridColumnFactory<
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(SuspendedCeilingFramingSystemWithTopCrossRailTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.TopCrossRailTypeField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.TopCrossRailType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.TopCrossRailTypeField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.TopCrossRailType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.TopCrossRailSpanField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.TopCrossRailSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.TopCrossRailSpanField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.TopCrossRailSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.TopCrossRailSpanTypeField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.TopCrossRailSpanType), dataGrid, new DataGridLength(1,DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.TopCrossRailSpanTypeField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.TopCrossRailSpanType), dataGrid, new DataGridLength(1,DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelTypeField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.FurringChannelType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpacingField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.FurringChannelSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpanField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.FurringChannelSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpanField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.FurringChannelSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.FurringChannelSpanTypeField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.FurringChannelSpanType),dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.FurringChannelSpanTypeField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.FurringChannelSpanType),dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
 
-            yield return CreateTextColumn(typeInfo.AnchorAndClipDemandField.Name, nameof(SuspendedCeilingWithTopCrossRailThicknessItem.AnchorAndClipDemand), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+            yield return CreateTextColumn(typeInfo.AnchorAndClipDemandField.Name, nameof(SuspendedCeilingFramingSystemWithTopCrossRail.AnchorAndClipDemand), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
     }
 
     /// <summary>
     /// The span column binds MaxCeilingSpan, where the wall kinds bind MaxWallHeight. The Perimiter
-    /// spelling must match the property names on HorizontalSteelStudCeilingThicknessItem exactly,
+    /// spelling must match the property names on HorizontalSteelStudCeilingFramingSystem exactly,
     /// because nameof ties the binding path to them. Weights total 1+1+2+1+2+2+2 = 11.
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(HorizontalSteelStudCeilingFramingSystemTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.MaxCeilingSpanField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.MaxCeilingSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.MaxCeilingSpanField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.MaxCeilingSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.StudPerimiterConnectionField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.StudPerimiterConnection), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.StudPerimiterConnectionField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.StudPerimiterConnection), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.PerimiterTrackField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.PerimiterTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.PerimiterTrackField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.PerimiterTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(HorizontalSteelStudCeilingThicknessItem.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.NoggingTrackField.Name, nameof(HorizontalSteelStudCeilingFramingSystem.NoggingTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
     }
 
     /// <summary>
@@ -263,16 +263,16 @@ public class FentedorFramingSystemDataGridColumnFactory : DataGridColumnFactory<
     /// </summary>
     public IEnumerable<DataGridColumn> CreateColumnsFor(HorizontalShaftWallFramingSystemTypeInfo typeInfo, DataGrid dataGrid)
     {
-        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(HorizontalShaftWallThicknessItem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.LoadWsField.Name, nameof(HorizontalShaftWallFramingSystem.LoadWs), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.MaxCeilingSpanField.Name, nameof(HorizontalShaftWallThicknessItem.MaxCeilingSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.MaxCeilingSpanField.Name, nameof(HorizontalShaftWallFramingSystem.MaxCeilingSpan), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(HorizontalShaftWallThicknessItem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.StudTypeField.Name, nameof(HorizontalShaftWallFramingSystem.StudType), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(HorizontalShaftWallThicknessItem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.StudSpacingField.Name, nameof(HorizontalShaftWallFramingSystem.StudSpacing), dataGrid, new DataGridLength(1, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.PerimiterTrackField.Name, nameof(HorizontalShaftWallThicknessItem.PerimiterTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.PerimiterTrackField.Name, nameof(HorizontalShaftWallFramingSystem.PerimiterTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
         
-        yield return CreateTextColumn(typeInfo.CHStudEndTrackField.Name, nameof(HorizontalShaftWallThicknessItem.CHStudEndTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
+        yield return CreateTextColumn(typeInfo.CHStudEndTrackField.Name, nameof(HorizontalShaftWallFramingSystem.CHStudEndTrack), dataGrid, new DataGridLength(2, DataGridLengthUnitType.Star));
     }
 }

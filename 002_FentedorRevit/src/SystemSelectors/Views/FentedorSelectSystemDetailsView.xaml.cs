@@ -128,7 +128,7 @@ namespace Fentedor.Revit.SystemSelectors.Views
             {
                 this.AddToProjectButton.Content = status.Value.ToDisplayString();
             }
-            else if (status.Value == Fentedor.Revit.SystemSelectors.ViewModels.ProjectItemStatus.Default)
+            else if (status.Value == Fentedor.Revit.SystemSelectors.ViewModels.ProjectItemStatus.Unknown)
             {
                 this.AddToProjectButton.Content = Fentedor.Revit.SystemSelectors.ViewModels.ProjectItemStatus.NotFound.ToDisplayString();
             }

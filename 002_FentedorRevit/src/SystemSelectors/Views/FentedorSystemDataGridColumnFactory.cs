@@ -69,27 +69,27 @@ namespace Fentedor.Revit.SystemSelectors.Views
         }
 
         /// <summary>
-        /// This and the rating columns pass isExactMatch: true. Code, fire protection and
+        /// This and the rating columns pass isRightAligned: true. Code, fire protection and
         /// impact-sound-resistant columns leave it at CreateTextColumn's default.
         /// </summary>
         private DataGridTextColumn CreateRISFColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true);
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true);
         }
 
         private DataGridTextColumn CreateFrlColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true);
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true);
         }
 
         private DataGridTextColumn CreateRwColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true);
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true);
         }
 
         private DataGridTextColumn CreateRwCtrColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true);
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true);
         }
 
         private DataGridTextColumn CreateImpactSoundResistantColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
@@ -99,7 +99,7 @@ namespace Fentedor.Revit.SystemSelectors.Views
 
         private DataGridTextColumn CreateImpactLnwColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true);
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true);
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Fentedor.Revit.SystemSelectors.Views
         /// </summary>
         private DataGridTextColumn CreateThicknessColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true, stringFormat: "#0.0");
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true, stringFormat: "#0.0");
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace Fentedor.Revit.SystemSelectors.Views
         /// </summary>
         private DataGridTextColumn CreateTotalRValueColumn(IFentedorSystemFieldInfo fieldInfo, string propertyName, DataGrid dataGrid, DataGridLength width)
         {
-            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isExactMatch: true, stringFormat: "#0.0");
+            return CreateTextColumn(fieldInfo.Name, propertyName, dataGrid, width, isRightAligned: true, stringFormat: "#0.0");
         }
 
         /// <summary>

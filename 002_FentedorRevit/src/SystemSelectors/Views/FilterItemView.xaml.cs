@@ -180,7 +180,7 @@ namespace Fentedor.Revit.SystemSelectors.Views
                 nameof(filter.Items));
 
             // Each lookup item shows its DisplayValue text.
-            editor.DisplayMemberPath = nameof(ILookupItem.DisplayValue);
+            editor.DisplayMemberPath = nameof(IDiscreteFilterItemViewModel.DisplayValue);
 
             editor.SetBinding(
                 System.Windows.Controls.Primitives.Selector.SelectedItemProperty,

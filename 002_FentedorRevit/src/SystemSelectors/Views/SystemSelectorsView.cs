@@ -586,7 +586,7 @@ namespace Fentedor.Revit.SystemSelectors.Views
                 {
                     AddToProjectButton.Content = status.Value.ToDisplayString();
                 }
-                else if (status.Value == ProjectItemStatus.Default)
+                else if (status.Value == ProjectItemStatus.Unknown)
                 {
                     AddToProjectButton.Content = ProjectItemStatus.NotFound.ToDisplayString();
                 }

@@ -66,14 +66,13 @@ namespace Fentedor.Revit.Web.Select
         }
 
         /// <summary>
-        /// When no baseUri is passed, ResolveFrom receives null, and the outcome depends on that
-        /// extension method.
+        /// When no baseUri is passed, the path is resolved against configuration.GetBaseUri().
         /// </summary>
         private Uri ResolveIfRequired(Uri uri, UriKind requestedUriKind, Uri baseUri = null)
         {
             if (requestedUriKind == UriKind.Absolute)
             {
-                return uri.ResolveFrom(baseUri);
+                return uri.ResolveFrom(baseUri ?? configuration.GetBaseUri());
             }
 
             return uri;

@@ -6,7 +6,10 @@ namespace Fentedor.Revit.Windows.Composition {
     /// </summary>
     public interface IViewResolver {
         FrameworkElement ResolveView<T>(T obj);
-        FrameworkElement ResolveKeyedView<T>(T obj, object key);
+        /// <summary>
+        /// Callers pass viewModel and viewKey as named arguments.
+        /// </summary>
+        FrameworkElement ResolveKeyedView<T>(T viewModel, object viewKey);
         FrameworkElement ResolveNamedView<T>(T obj, string name);
     }
 }

@@ -56,21 +56,21 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
             IntFilterViewModel<ICeilingAttenuationClassSystem> rwCtrFilterViewModel = filterFactory.CreateIntFilterViewModel<ICeilingAttenuationClassSystem>(x => x.RwCtr.GetValueOrDefault());
 
             DiscreteFilterViewModel<ICeilingAttenuationClassSystem, string> acousticBarrierFilterViewModel
-                = filterFactory.CreateAcousticBarrierFilter(x => x.AcousticBarrier);
+                = filterFactory.CreateAcousticBarrierFilter<ICeilingAttenuationClassSystem>(x => x.AcousticBarrier);
 
             DiscreteFilterViewModel<ICeilingAttenuationClassSystem, string> liningFilterViewModel
                 = filterFactory.CreateLiningFilter<ICeilingAttenuationClassSystem>(x => x.CeilingLinings.GetDisplayValue());
 
             DiscreteFilterViewModel<ICeilingAttenuationClassSystem, int?> cavitySizeFilterViewModel
-               = filterFactory.CreateCavitySizeFilter(y => y.CeilingCavityMinDepth);
+               = filterFactory.CreateCavitySizeFilter<ICeilingAttenuationClassSystem>(y => y.CeilingCavityMinDepth);
 
             // ToString is only called when a type is present; a system with no insulation type
             // gives null to the filter.
             DiscreteFilterViewModel<ICeilingAttenuationClassSystem, string> insulationTypeFilterViewModel =
-                filterFactory.CreateInsulationTypeFilter(x => x.CeilingCavityInsulationType?.ToString());
+                filterFactory.CreateInsulationTypeFilter<ICeilingAttenuationClassSystem>(x => x.CeilingCavityInsulationType?.ToString());
 
             DiscreteFilterViewModel<ICeilingAttenuationClassSystem, string> insulationCoverageFilterViewModel =
-                filterFactory.CreateInsulationCoverageFilter(x => x.CeilingCavityInsulationCoverage);
+                filterFactory.CreateInsulationCoverageFilter<ICeilingAttenuationClassSystem>(x => x.CeilingCavityInsulationCoverage);
 
             // The filters go in by position, so this order has to match the view model
             // constructor's parameter order.

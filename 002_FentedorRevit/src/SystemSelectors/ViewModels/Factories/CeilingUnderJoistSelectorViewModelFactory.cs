@@ -70,10 +70,10 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
                 = filterFactory.CreateFireProtectionFilter<ICeilingUnderJoistSystem>(x => x.FireProtection);
 
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, FireResistanceLevel> frlFilterViewModel
-                = filterFactory.CreateFrlFilter(x => x.Frl);
+                = filterFactory.CreateFrlFilter<ICeilingUnderJoistSystem>(x => x.Frl);
 
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, int?> rIsFFilterViewModel
-                = filterFactory.CreateRISFFilter(x => x.RISF);
+                = filterFactory.CreateRISFFilter<ICeilingUnderJoistSystem>(x => x.RISF);
 
             // Rw, RwCtr and Lnw below all turn a missing value into 0 before it reaches the int
             // filter.
@@ -84,21 +84,21 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
             IntFilterViewModel<ICeilingUnderJoistSystem> lnwFilterViewModel = filterFactory.CreateIntFilterViewModel<ICeilingUnderJoistSystem>(x => x.Lnw.GetValueOrDefault());
 
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, string> floorCoveringFilterViewModel
-              = filterFactory.CreateFloorCoveringFilter(x => x.FloorCovering);
+              = filterFactory.CreateFloorCoveringFilter<ICeilingUnderJoistSystem>(x => x.FloorCovering);
 
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, string> flooringFilterViewModel
-              = filterFactory.CreateFlooringFilter(x => x.Flooring);
+              = filterFactory.CreateFlooringFilter<ICeilingUnderJoistSystem>(x => x.Flooring);
 
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, string> liningFilterViewModel
                 = filterFactory.CreateLiningFilter<ICeilingUnderJoistSystem>(x => x.CeilingLinings.GetDisplayValue());
 
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, int?> cavitySizeFilterViewModel
-                = filterFactory.CreateCavitySizeFilter(y => y.CeilingCavityMinDepth);
+                = filterFactory.CreateCavitySizeFilter<ICeilingUnderJoistSystem>(y => y.CeilingCavityMinDepth);
 
             // Unlike the attenuation-class selector, this one builds no insulation coverage
             // filter.
             DiscreteFilterViewModel<ICeilingUnderJoistSystem, string> insulationTypeFilterViewModel =
-                filterFactory.CreateInsulationTypeFilter(x => x.CeilingCavityInsulationType?.ToString());
+                filterFactory.CreateInsulationTypeFilter<ICeilingUnderJoistSystem>(x => x.CeilingCavityInsulationType?.ToString());
 
             // The filters go in by position, so this order has to match the view model
             // constructor's parameter order.

@@ -42,9 +42,9 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 			// differs from all of them cannot be picked by this filter.
 			var subTypeFilter = this.filterFactory
 				.CreateSubTypeFilter<IHorizontalSteelStudCeilingSystem>()
-				.AddItem("Lined Both Sides")
-				.AddItem("Lined Above Side Only")
-				.AddItem("Lined Below Side Only");
+				.AddItem("Lined Both Sides", true)
+				.AddItem("Lined Above Side Only", true)
+				.AddItem("Lined Below Side Only", true);
 
 			var systemCodeFilter = this.filterFactory.CreateSystemCodeFilter<IHorizontalSteelStudCeilingSystem>();
 
@@ -100,7 +100,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 				aboveSideLiningFilter: aboveSideLiningFilter,
 				belowSideLiningFilter: belowSideLiningFilter,
 				cavitySizeFilter: cavitySizeFilter,
-				cavityInsulationTypeFilter: cavityInsulationTypeFilter);
+				cavityInsulationFilter: cavityInsulationTypeFilter);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 			// Subtype Filter
 			var subTypeFilter = this.filterFactory
 				.CreateSubTypeFilter<IInternalSteelStudWallSystem>()
-				.AddItem("Lined One Side Only")
+				.AddItem("Lined One Side Only", true)
 				.AddItem("Single Studs Lined Both Sides", true, true, "Single Studs Lined Both Sides with Mixed Boards")
 				.AddItem("Double Studs Lined Both Sides", true, true, "Double Studs Lined Both Sides with Mixed Boards")
 				.AddItem("Staggered Studs Lined Both Sides", true, true, "Staggered Studs Lined Both Sides with Mixed Boards")
@@ -105,13 +105,13 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 				loadBearingFrlFilter: loadBearingFrlFilter,
 				rwFilter: rwFilter,
 				rwCtrFilter: rwCtrFilter,
-				impactSoundResistanceFilter: iscrFilter,
-				rValueFilter: rValueFilter,
+				impactSoundResistantFilter: iscrFilter,
+				totalRValueFilter: rValueFilter,
 				side1LiningFilter: side1LiningFilter,
 				side2LiningFilter: side2LiningFilter,
 				cavitySizeFilter: cavitySizeFilter,
 				cavityStudSizeFilter: cavityStudSizeFilter,
-				cavityInsulationTypeFilter: cavityInsulationTypeFilter);
+				cavityInsulationFilter: cavityInsulationTypeFilter);
 		}
 	}
 }

@@ -54,24 +54,24 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 
         public DiscreteFilterViewModel<T, string> CreateFireProtectionFilter<T>(Func<T, string> valueSelector)
         {
-            // Property filters pass addDefaultNullItem so systems with no value for the property
+            // Property filters pass addMatchAllItem so systems with no value for the property
             // can still be picked.
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, FireResistanceLevel> CreateFrlFilter<T>(
             Func<T, FireResistanceLevel> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new FireResistanceLevelFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new FireResistanceLevelFilterItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, MasonryFireResistanceLevel> CreateFrlFilter<T>(
             Func<T, MasonryFireResistanceLevel> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new MasonryFireResistanceLevelFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new MasonryFireResistanceLevelFilterItemGenerator());
         }
 
         /// <summary>
@@ -79,21 +79,21 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
         /// </summary>
         public DiscreteFilterViewModel<T, int?> CreateRISFFilter<T>(Func<T, int?> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel<T, int?>(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new DefaultFilterItemGenerator<int?>(x => new IntFilterItemViewModel(x, true)));
+            return filterViewModelFactory.CreateDiscreteFilterViewModel<T, int?>(valueSelector, addMatchAllItem: true,
+                itemGenerator: new DefaultFilterItemGenerator<int?>(x => new IntFilterItemViewModel(x, true)));
         }
 
 
         public DiscreteFilterViewModel<T, string> CreateImpactSoundResistantFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, string> CreateLiningFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: CreateLiningFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: CreateLiningFilterItemGenerator());
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 
             // Each item's label and value are the same string.
             return new PartitioningFilterItemGenerator<string>(createSortingItemViewModel,
-                new StringPartitionSelector(new LiteralStringFilter(null)),
+                new StringPartitionSelector(new LiteralStringFilter((string)null)),
                 new StringPartitionSelector(new LiteralStringFilter("Left bare",
                     StringComparer.InvariantCultureIgnoreCase)),
                 new SortingStringPartitionSelector(new RegexFilter(GetQuantityRegex()) {Invert = true}),
@@ -117,26 +117,26 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 
         public DiscreteFilterViewModel<T, string> CreateRoofLiningFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, string> CreateFloorCoveringFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, string> CreateFlooringFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, string> CreateMasonryFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: CreateMasonryFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: CreateMasonryFilterItemGenerator());
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
                 x => new EqualityFilterItemViewModel<string>(x, true, x);
 
             return new PartitioningFilterItemGenerator<string>(createSortingItemViewModel,
-                new StringPartitionSelector(new LiteralStringFilter(null)),
+                new StringPartitionSelector(new LiteralStringFilter((string)null)),
                 new StringPartitionSelector(new LiteralStringFilter("Any masonry",
                     StringComparer.InvariantCultureIgnoreCase)),
                 new SortingStringPartitionSelector(new RegexFilter(GetQuantityRegex()) {Invert = true}),
@@ -157,20 +157,20 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 
         public DiscreteFilterViewModel<T, string> CreateMoistureBarrierFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, string> CreateAcousticBarrierFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new SortingFilterStringItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: new SortingFilterStringItemGenerator());
         }
 
         public DiscreteFilterViewModel<T, string> CreateCladdingFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: CreateCladdingFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: CreateCladdingFilterItemGenerator());
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
                 x => new EqualityFilterItemViewModel<string>(x, true, x);
 
             return new PartitioningFilterItemGenerator<string>(createSortingItemViewModel,
-                new StringPartitionSelector(new LiteralStringFilter(null)),
+                new StringPartitionSelector(new LiteralStringFilter((string)null)),
                 new StringPartitionSelector(new LiteralStringFilter("Any cladding",
                     StringComparer.InvariantCultureIgnoreCase)),
                 new SortingStringPartitionSelector(new RegexFilter(GetQuantityRegex()) {Invert = true}),
@@ -198,8 +198,8 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
                 return new EqualityFilterItemViewModel<int?>(x?.ToString(), true, x);
             }
 
-            return filterViewModelFactory.CreateDiscreteFilterViewModel<T, int?>(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new DefaultFilterItemGenerator<int?>(CreateFilterItemViewModel));
+            return filterViewModelFactory.CreateDiscreteFilterViewModel<T, int?>(valueSelector, addMatchAllItem: true,
+                itemGenerator: new DefaultFilterItemGenerator<int?>(CreateFilterItemViewModel));
         }
 
         public DiscreteFilterViewModel<T, int?> CreateCavityStudSizeFilter<T>(Func<T, int?> valueSelector)
@@ -208,14 +208,14 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
             {
                 return new EqualityFilterItemViewModel<int?>(x?.ToString(), true, x);
             }
-            return filterViewModelFactory.CreateDiscreteFilterViewModel<T, int?>(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: new DefaultFilterItemGenerator<int?>(CreateFilterItemViewModel));
+            return filterViewModelFactory.CreateDiscreteFilterViewModel<T, int?>(valueSelector, addMatchAllItem: true,
+                itemGenerator: new DefaultFilterItemGenerator<int?>(CreateFilterItemViewModel));
         }
 
         public DiscreteFilterViewModel<T, string> CreateInsulationTypeFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: CreateInsulationTypeFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: CreateInsulationTypeFilterItemGenerator());
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
                 x => new EqualityFilterItemViewModel<string>(x, true, x);
 
             return new PartitioningFilterItemGenerator<string>(createSortingItemViewModel,
-                new StringPartitionSelector(new LiteralStringFilter(null)),
+                new StringPartitionSelector(new LiteralStringFilter((string)null)),
                 new StringPartitionSelector(new LiteralStringFilter("No insulation",
                     StringComparer.InvariantCultureIgnoreCase)),
                 new SortingStringPartitionSelector(new RegexFilter(GetQuantityRegex()) {Invert = true}),
@@ -236,8 +236,8 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
 
         public DiscreteFilterViewModel<T, string> CreateInsulationCoverageFilter<T>(Func<T, string> valueSelector)
         {
-            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addDefaultNullItem: true,
-                contextualItemGenerator: CreateInsulationCoverageFilterItemGenerator());
+            return filterViewModelFactory.CreateDiscreteFilterViewModel(valueSelector, addMatchAllItem: true,
+                itemGenerator: CreateInsulationCoverageFilterItemGenerator());
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Factories
                 x => new EqualityFilterItemViewModel<string>(x, true, x);
 
             return new PartitioningFilterItemGenerator<string>(createSortingItemViewModel,
-                new StringPartitionSelector(new LiteralStringFilter(null)),
+                new StringPartitionSelector(new LiteralStringFilter((string)null)),
                 new SortingStringPartitionSelector(new RegexFilter(GetQuantityRegex()) {Invert = true}),
                 new SortingStringPartitionSelector(new RegexFilter(GetQuantityRegex())));
         }

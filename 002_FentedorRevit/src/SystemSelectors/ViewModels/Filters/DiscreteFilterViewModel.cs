@@ -71,9 +71,13 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Filters
             // generator.
             if (itemGenerator == null)
                 throw new InvalidOperationException($"A {typeof(IContextualFilterItemGenerator<TValue>).FormatName()} has not been provided");
+            // The items generated for earlier objects are replaced, so a reload lists each value
+            // once; a selection that went with them falls back to the default item.
+            itemsCollection.RemoveRange(itemsCollection.Where(x => x.IsContextual));
             // ReSharper disable once ReturnValueOfPureMethodIsNotUsed
             itemGenerator.GenerateFilterItemsFor(objs.Select(GetValue))
                 .ForEach(x => AddItem(x));
+            if (selectedItem != null && !itemsCollection.Contains(selectedItem)) { Reset(); }
         }
 
         void IContextualDiscreteFilterViewModel.AddContextualItemsFor(IEnumerable objs)

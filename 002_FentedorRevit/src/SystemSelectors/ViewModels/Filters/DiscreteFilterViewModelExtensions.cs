@@ -11,7 +11,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Filters
         /// it.
         /// </summary>
         public static DiscreteFilterViewModel<T, TValue> AddMatchAllItem<T, TValue>(
-            this DiscreteFilterViewModel<T, TValue> filter, string displayValue, bool isDefault)
+            this DiscreteFilterViewModel<T, TValue> filter, string displayValue, bool isDefault = true)
         {
             var item = new MatchAllFilterItemViewModel<TValue>(displayValue);
             filter.AddItem(item, isDefault);

@@ -1,0 +1,164 @@
+// Stand-in for the Revit API (RevitAPI.dll): shared parameter files (DefinitionFile, groups and
+// definitions), read from the plain tab-separated format the add-in's ParameterService writes.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>
+    /// The content of a shared parameter file, read in full when opened. Disposing it does not
+    /// affect bindings already made.
+    /// </summary>
+    public class DefinitionFile : IDisposable
+    {
+        internal DefinitionFile(string filename)
+        {
+            this.Filename = filename;
+            this.Groups = new DefinitionGroups();
+        }
+
+        public string Filename { get; }
+
+        public DefinitionGroups Groups { get; }
+
+        public void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// '#' lines are comments, '*' lines are headers naming the columns of the rows of that
+        /// kind, and META, GROUP and PARAM rows follow their header. Throws InvalidOperationException
+        /// on anything else.
+        /// </summary>
+        internal static DefinitionFile Read(string filename)
+        {
+            var file = new DefinitionFile(filename);
+            var headers = new Dictionary<string, string[]>();
+            var groups = new Dictionary<string, DefinitionGroup>();
+            var lineNumber = 0;
+
+            foreach (var line in File.ReadAllLines(filename))
+            {
+                lineNumber++;
+
+                if (line.Trim().Length == 0 || line.StartsWith("#", StringComparison.Ordinal))
+                {
+                    continue;
+                }
+
+                var cells = line.Split('\t');
+
+                if (cells[0].StartsWith("*", StringComparison.Ordinal))
+                {
+                    headers[cells[0].Substring(1)] = cells;
+                    continue;
+                }
+
+                if (!headers.TryGetValue(cells[0], out var header) || cells.Length > header.Length)
+                {
+                    throw Malformed(filename, lineNumber, "row without a matching header");
+                }
+
+                string Cell(string column, bool required = true)
+                {
+                    var index = Array.IndexOf(header, column);
+                    var value = index > 0 && index < cells.Length ? cells[index] : null;
+                    return string.IsNullOrEmpty(value) && required ? throw Malformed(filename, lineNumber, "no " + column) : value;
+                }
+
+                switch (cells[0])
+                {
+                    case "META":
+                        break;
+
+                    case "GROUP":
+                        var group = new DefinitionGroup(Cell("NAME"));
+                        groups[Cell("ID")] = group;
+                        file.Groups.Add(group);
+                        break;
+
+                    case "PARAM":
+                        if (!Guid.TryParse(Cell("GUID"), out var guid) || !groups.TryGetValue(Cell("GROUP"), out var owner))
+                        {
+                            throw Malformed(filename, lineNumber, "bad GUID or unknown GROUP");
+                        }
+
+                        var dataType = Cell("DATATYPE");
+                        SharedParameterElement.StorageOf(dataType);
+                        owner.Definitions.Add(new ExternalDefinition(guid, Cell("NAME"), dataType, Cell("VISIBLE", false) != "0", owner));
+                        break;
+
+                    default:
+                        throw Malformed(filename, lineNumber, "unknown row kind " + cells[0]);
+                }
+            }
+
+            return file;
+        }
+
+        private static Exception Malformed(string filename, int lineNumber, string problem)
+        {
+            return new InvalidOperationException($"Malformed shared parameter file \"{filename}\", line {lineNumber}: {problem}.");
+        }
+    }
+
+    public class DefinitionGroups : IEnumerable<DefinitionGroup>
+    {
+        private readonly List<DefinitionGroup> groups = new List<DefinitionGroup>();
+
+        internal DefinitionGroups()
+        {
+        }
+
+        /// <summary>
+        /// Null when no group has this name (matched ordinally).
+        /// </summary>
+        public DefinitionGroup this[string name] => this.groups.FirstOrDefault(x => x.Name == name);
+
+        public IEnumerator<DefinitionGroup> GetEnumerator() => this.groups.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
+
+        internal void Add(DefinitionGroup group) => this.groups.Add(group);
+    }
+
+    public class DefinitionGroup : IDisposable
+    {
+        internal DefinitionGroup(string name)
+        {
+            this.Name = name;
+            this.Definitions = new Definitions();
+        }
+
+        public string Name { get; }
+
+        public Definitions Definitions { get; }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class Definitions : IEnumerable<Definition>
+    {
+        private readonly List<Definition> definitions = new List<Definition>();
+
+        internal Definitions()
+        {
+        }
+
+        /// <summary>
+        /// Null when no definition has this name (matched ordinally).
+        /// </summary>
+        public Definition this[string name] => this.definitions.FirstOrDefault(x => x.Name == name);
+
+        public IEnumerator<Definition> GetEnumerator() => this.definitions.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
+
+        internal void Add(Definition definition) => this.definitions.Add(definition);
+    }
+}

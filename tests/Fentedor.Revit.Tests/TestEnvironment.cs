@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using Autofac;
+using Fentedor.Revit.Composition.Autofac;
+using Fentedor.Revit.Configuration;
+using Fentedor.Revit.SystemSelectors.Parsers;
+using Fentedor.Revit.Web;
+using Fentedor.Revit.Web.Context.Factories;
+using Fentedor.Revit.Web.Deserializers;
+using Fentedor.Revit.Web.Factories;
+using Fentedor.Revit.Web.Select;
+using Fentedor.Revit.Web.Select.Factories;
+using Serilog;
+using WebServices;
+
+namespace Fentedor.Revit.Tests
+{
+    /// <summary>
+    /// What the tests share: the web services replacement on a free 127.0.0.1 port, serving a copy
+    /// of its data folder; a copy of the add-in's config file whose URLs name that port; and a
+    /// container joined as FentedorRevitModule joins the parts that run under Mono (the module
+    /// itself registers WPF windows, which Mono cannot load).
+    /// </summary>
+    internal static class TestEnvironment
+    {
+        private static readonly Lazy<StandInServer> server = new Lazy<StandInServer>(StartServer);
+
+        public static StandInServer Server => server.Value;
+
+        public static string DataFolder { get; } = NewFolder();
+
+        public static ILogger Logger { get; } = new LoggerConfiguration().CreateLogger();
+
+        public static string NewFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "Fentedor.Revit.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>
+        /// A copy of the shipped Fentedor.Revit.dll.config with every URL pointed at the server.
+        /// </summary>
+        public static string WriteConfigFile()
+        {
+            var config = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fentedor.Revit.dll.config"));
+            var section = config.Root.Element("Fentedor.Revit");
+            section.SetAttributeValue("BaseUrl", Server.BaseUri.AbsoluteUri);
+            section.SetAttributeValue("CalculateUrl", "calculate/");
+            section.SetAttributeValue("StorageUrl", new Uri(Server.BaseUri, "calculate/XML/Systems/").AbsoluteUri);
+            var path = Path.Combine(NewFolder(), "Fentedor.Revit.dll.config");
+            config.Save(path);
+            return path;
+        }
+
+        /// <summary>
+        /// The registrations of FentedorRevitModule for configuration, web clients, parsers and
+        /// transformers, with the API client made as the module makes it (cache, modified-date
+        /// check, fetch) over a cache folder of its own.
+        /// </summary>
+        public static ContainerBuilder CreateBuilder(string cacheFolder = null)
+        {
+            var configFile = WriteConfigFile();
+            cacheFolder = cacheFolder ?? NewFolder();
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(Logger).As<ILogger>();
+            builder.RegisterGeneric(typeof(Factory<>)).AsImplementedInterfaces();
+            builder.RegisterGeneric(typeof(Factory<,>)).AsImplementedInterfaces();
+            builder.RegisterGeneric(typeof(Factory<,,>)).AsImplementedInterfaces();
+            builder.RegisterType<Resolver>().AsImplementedInterfaces();
+            builder.RegisterType<ConfigurationAdapter>();
+            builder.RegisterType<ConfigurationService>().AsImplementedInterfaces();
+            builder.Register<IConfiguration>(c => c.Resolve<IConfigurationService>().OpenConfiguration(configFile));
+            builder.Register(c => c.Resolve<IConfiguration>().GetSection<FentedorRevitConfigurationSection>("Fentedor.Revit", () => new FentedorRevitConfigurationSection())).AsImplementedInterfaces();
+            builder.RegisterType<FentedorUriFactory>().AsImplementedInterfaces();
+            builder.RegisterGeneric(typeof(DefaultFentedorSystemDeserializer<>)).AsImplementedInterfaces();
+            builder.RegisterType<SystemDetailsDeserializer>().AsImplementedInterfaces();
+            builder.RegisterType<FentedorApiClientFactory>().AsImplementedInterfaces();
+            builder.Register(c => c.Resolve<IFentedorApiClientFactory>().CreateClient(new FentedorApiClientOptions().WithCache(cacheFolder).WithModifiedDateCheck(true).AllowFetch(true))).AsImplementedInterfaces().InstancePerLifetimeScope();
+            builder.RegisterType<SelectUriFactory>().AsImplementedInterfaces();
+            builder.RegisterType<SelectApiClientFactory>().AsImplementedInterfaces();
+            builder.Register(c => c.Resolve<ISelectApiClientFactory>().CreateClient()).AsImplementedInterfaces().InstancePerLifetimeScope();
+            builder.RegisterType<WebManifestContextFactory>().AsImplementedInterfaces();
+            builder.Register(c => c.Resolve<IWebManifestContextFactory>().CreateWebManifestContext()).AsImplementedInterfaces();
+            builder.RegisterTypes(LoadableTypes(typeof(FentedorSystemLayerParser).Assembly)
+                .Where(x => x.Namespace != null && (x.Namespace.StartsWith("Fentedor.Revit.SystemSelectors.Data") || x.Namespace == "Fentedor.Revit.SystemSelectors.Parsers"))
+                .ToArray())
+                .AsImplementedInterfaces();
+            return builder;
+        }
+
+        /// <summary>
+        /// The main assembly's types that Mono can load: those built on WPF types are left out.
+        /// </summary>
+        private static IEnumerable<Type> LoadableTypes()
+        {
+            try
+            {
+                return typeof(FentedorSystemLayerParser).Assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(x => x != null);
+            }
+        }
+
+        private static StandInServer StartServer()
+        {
+            // BaseDirectory, not the server assembly's Location: the test runner may shadow-copy assemblies without their Data folder.
+            CopyFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), DataFolder);
+            var started = new StandInServer(DataFolder, 0);
+            started.Start();
+            return started;
+        }
+
+        /// <summary>
+        /// The assembly's types that load: under Mono, those built on WPF types do not.
+        /// </summary>
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                return ex.Types.Where(x => x != null);
+            }
+        }
+
+        private static void CopyFolder(string source, string target)
+        {
+            foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(target, file.Substring(source.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+        }
+    }
+}

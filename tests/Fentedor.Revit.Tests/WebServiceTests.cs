@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Security;
+using System.Threading.Tasks;
+using Autofac;
+using Fentedor.Revit.SystemSelectors.Data;
+using Fentedor.Revit.SystemSelectors.Model;
+using Fentedor.Revit.Web;
+using Fentedor.Revit.Web.Data;
+using Fentedor.Revit.Web.Select;
+using Xunit;
+
+namespace Fentedor.Revit.Tests
+{
+    /// <summary>
+    /// The web clients, built as the module builds them, against the web services replacement.
+    /// </summary>
+    public class WebServiceTests
+    {
+        [Fact]
+        public async Task EveryCatalogueLoadsAndBecomesSystemsThroughItsTransformer()
+        {
+            using (var container = TestEnvironment.CreateBuilder().Build())
+            {
+                var client = container.Resolve<IFentedorApiClient>();
+                Transform<IInternalSteelStudWallSystemData, InternalSteelStudWallSystem>(container, (await client.GetInternalSteelStudWallSystemOptionsAsync(false, default)).Systems);
+                Transform<IMasonryWallSystemData, MasonryWallSystem>(container, (await client.GetMasonryWallSystemOptionsAsync(false, default)).Systems);
+                Transform<IExternalSteelWallSystemData, ExternalSteelWallSystem>(container, (await client.GetExternalSteelWallSystemOptionsAsync(false, default)).Systems);
+                Transform<IExternalStructuralWallSystemData, ExternalStructuralWallSystem>(container, (await client.GetExternalStructuralWallSystemOptionsAsync(false, default)).Systems);
+                Transform<IShaftWallSystemData, ShaftWallSystem>(container, (await client.GetShaftWallSystemOptionsAsync(false, default)).Systems);
+                Transform<ICeilingUnderSlabSystemData, CeilingUnderSlabSystem>(container, (await client.GetCeilingUnderSlabSystemOptionsAsync(false, default)).Systems);
+                Transform<ICeilingUnderJoistSystemData, CeilingUnderJoistSystem>(container, (await client.GetCeilingUnderJoistSystemOptionsAsync(false, default)).Systems);
+                Transform<ICeilingUnderRoofSystemData, CeilingUnderRoofSystem>(container, (await client.GetCeilingUnderRoofSystemOptionsAsync(false, default)).Systems);
+                Transform<ICeilingAttenuationClassSystemData, CeilingAttenuationClassSystem>(container, (await client.GetCeilingAttenuationClassSystemOptionsAsync(false, default)).Systems);
+                Transform<IHorizontalSteelStudCeilingSystemData, HorizontalSteelStudCeilingSystem>(container, (await client.GetHorizontalSteelStudCeilingSystemOptionsAsync(false, default)).Systems);
+                Transform<IHorizontalShaftWallSystemData, HorizontalShaftWallSystem>(container, (await client.GetHorizontalShaftWallSystemOptionsAsync(false, default)).Systems);
+            }
+        }
+
+        [Fact]
+        public async Task CatalogueComesFromTheCacheUntilTheServerFileChanges()
+        {
+            var cacheFolder = TestEnvironment.NewFolder();
+            var file = Path.Combine(TestEnvironment.DataFolder, "calculate", "XML", "Systems", "Shaft Wall.xml");
+            File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddMinutes(-10));
+            await LoadShaftWalls(cacheFolder);
+            var cached = Path.Combine(cacheFolder, "Shaft Wall.xml");
+            File.WriteAllText(cached, File.ReadAllText(cached).Replace("SHW-0001", "SHW-CACHED"));
+
+            Assert.Contains("SHW-CACHED", await LoadShaftWalls(cacheFolder));
+
+            File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddMinutes(5));
+            Assert.DoesNotContain("SHW-CACHED", await LoadShaftWalls(cacheFolder));
+        }
+
+        [Fact]
+        public async Task ModelsDetailsAndMaterialFamiliesLoad()
+        {
+            var cacheFolder = TestEnvironment.NewFolder();
+            using (var container = TestEnvironment.CreateBuilder(cacheFolder).Build())
+            {
+                var client = container.Resolve<IFentedorApiClient>();
+
+                var model = await client.GetModelAsync("EXSW-0001");
+                Assert.True(model.ValidModel);
+                Assert.NotEmpty(model.Layers);
+                var framed = await client.GetModelAsync("ISSW-0001", "FR-ISSW-92-01");
+                Assert.Equal("FR-ISSW-92-01", framed.FramingSystemId);
+
+                var details = await client.GetSystemDetailsAsync("ISSW-0001");
+                Assert.NotNull(details);
+
+                var family = await client.GetMaterialFileAsync("Fentedor-Brick", null);
+                Assert.True(family.Exists);
+                File.WriteAllText(family.FullName, "cached copy");
+                var again = await client.GetMaterialFileAsync("Fentedor-Brick", null);
+                Assert.Equal("cached copy", File.ReadAllText(again.FullName));
+            }
+        }
+
+        [Fact]
+        public async Task AnErrorBodyOrAnUnknownIdFails()
+        {
+            var broken = Path.Combine(TestEnvironment.DataFolder, "calculate", "XML", "Systems", "FR-BROKEN.xml");
+            File.WriteAllText(broken, "ERROR: Database unavailable");
+            try
+            {
+                using (var container = TestEnvironment.CreateBuilder().Build())
+                {
+                    var client = container.Resolve<IFentedorApiClient>();
+                    var ex = await Assert.ThrowsAsync<FentedorWebException>(() => client.GetFramingSystemOptionsAsync("FR-BROKEN"));
+                    Assert.Contains("Database unavailable", ex.Message);
+                    await Assert.ThrowsAsync<HttpRequestException>(() => client.GetSystemDetailsAsync("NO-SUCH-SYSTEM"));
+                }
+            }
+            finally
+            {
+                File.Delete(broken);
+            }
+        }
+
+        [Fact]
+        public async Task SelectSignsInAndServesTheUsersProjectsAndModels()
+        {
+            using (var container = TestEnvironment.CreateBuilder().Build())
+            {
+                var client = container.Resolve<ISelectApiClient>();
+                await Assert.ThrowsAnyAsync<Exception>(() => client.AuthenticateAsync("test.user@example.com", Secure("wrong")));
+                await Assert.ThrowsAnyAsync<Exception>(() => client.GetProjectsAsync("not-a-token"));
+
+                var token = await client.AuthenticateAsync("test.user@example.com", Secure("Fentedor-Test-1"));
+                Assert.Equal("Test User", (await client.GetUserDetailsAsync(token)).Name);
+                var projects = await client.GetProjectsAsync(token);
+                Assert.Equal(new[] { 17, 18 }, projects.Select(x => x.Id).OrderBy(x => x));
+                var details = await client.GetProjectDetailsAsync(17, token);
+                var selectOnly = details.Systems.Single(x => x.SystemId.IsNullOrWhiteSpaceOrNA());
+                var model = await client.GetModelAsync(selectOnly.ProjectSystemId, token);
+                Assert.True(model.ValidModel);
+            }
+        }
+
+        private static void Transform<TData, TSystem>(IContainer container, TData[] systems)
+            where TSystem : FentedorSystem
+        {
+            var transformer = container.Resolve<IFentedorDataTransformer<TData, TSystem>>();
+            var transformed = systems.Select(transformer.Transform).ToList();
+            Assert.True(transformed.Count >= 2);
+            Assert.All(transformed, x => Assert.False(x.UniqueId.IsNullOrWhiteSpace()));
+        }
+
+        private static async Task<string> LoadShaftWalls(string cacheFolder)
+        {
+            using (var container = TestEnvironment.CreateBuilder(cacheFolder).Build())
+            {
+                var options = await container.Resolve<IFentedorApiClient>().GetShaftWallSystemOptionsAsync(false, default);
+                return string.Join(",", options.Systems.Select(x => x.SystemId));
+            }
+        }
+
+        private static SecureString Secure(string text)
+        {
+            var secure = new SecureString();
+            text.ToList().ForEach(secure.AppendChar);
+            return secure;
+        }
+    }
+}
