@@ -268,7 +268,11 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class DimensionType : LineAndTextAttrSymbol
+    /// <summary>
+    /// An element type of its own: the purge commands keep its fixed ids when purging element
+    /// types, but not when purging line and text symbols, which it is not.
+    /// </summary>
+    public class DimensionType : ElementType
     {
         internal DimensionType()
         {

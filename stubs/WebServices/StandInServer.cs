@@ -111,6 +111,7 @@ namespace WebServices
             Log?.WriteLine($"{context.Request.HttpMethod} {context.Request.RawUrl} -> {reply.Status}");
             using (var response = context.Response)
             {
+                response.KeepAlive = false;
                 response.StatusCode = reply.Status;
                 response.ContentType = reply.ContentType;
                 if (reply.Status == 401)

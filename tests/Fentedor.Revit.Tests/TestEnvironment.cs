@@ -86,7 +86,7 @@ namespace Fentedor.Revit.Tests
             builder.Register(c => c.Resolve<ISelectApiClientFactory>().CreateClient()).AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<WebManifestContextFactory>().AsImplementedInterfaces();
             builder.Register(c => c.Resolve<IWebManifestContextFactory>().CreateWebManifestContext()).AsImplementedInterfaces();
-            builder.RegisterTypes(LoadableTypes(typeof(FentedorSystemLayerParser).Assembly)
+            builder.RegisterTypes(LoadableTypes()
                 .Where(x => x.Namespace != null && (x.Namespace.StartsWith("Fentedor.Revit.SystemSelectors.Data") || x.Namespace == "Fentedor.Revit.SystemSelectors.Parsers"))
                 .ToArray())
                 .AsImplementedInterfaces();
@@ -110,26 +110,10 @@ namespace Fentedor.Revit.Tests
 
         private static StandInServer StartServer()
         {
-            // BaseDirectory, not the server assembly's Location: the test runner may shadow-copy assemblies without their Data folder.
-            CopyFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), DataFolder);
+            CopyFolder(StandInServer.DefaultDataFolder, DataFolder);
             var started = new StandInServer(DataFolder, 0);
             started.Start();
             return started;
-        }
-
-        /// <summary>
-        /// The assembly's types that load: under Mono, those built on WPF types do not.
-        /// </summary>
-        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
-        {
-            try
-            {
-                return assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException ex)
-            {
-                return ex.Types.Where(x => x != null);
-            }
         }
 
         private static void CopyFolder(string source, string target)

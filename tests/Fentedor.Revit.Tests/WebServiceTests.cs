@@ -6,6 +6,7 @@ using System.Security;
 using System.Threading.Tasks;
 using Autofac;
 using Fentedor.Revit.SystemSelectors.Data;
+using Fentedor.Revit.SystemSelectors.Data.Factories;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.Web;
 using Fentedor.Revit.Web.Data;
@@ -56,7 +57,7 @@ namespace Fentedor.Revit.Tests
         }
 
         [Fact]
-        public async Task ModelsDetailsAndMaterialFamiliesLoad()
+        public async Task ModelsLoadWithAndWithoutFramingAndMaterialFamiliesAreCached()
         {
             var cacheFolder = TestEnvironment.NewFolder();
             using (var container = TestEnvironment.CreateBuilder(cacheFolder).Build())
@@ -69,14 +70,48 @@ namespace Fentedor.Revit.Tests
                 var framed = await client.GetModelAsync("ISSW-0001", "FR-ISSW-92-01");
                 Assert.Equal("FR-ISSW-92-01", framed.FramingSystemId);
 
-                var details = await client.GetSystemDetailsAsync("ISSW-0001");
-                Assert.NotNull(details);
-
                 var family = await client.GetMaterialFileAsync("Fentedor-Brick", null);
                 Assert.True(family.Exists);
                 File.WriteAllText(family.FullName, "cached copy");
                 var again = await client.GetMaterialFileAsync("Fentedor-Brick", null);
                 Assert.Equal("cached copy", File.ReadAllText(again.FullName));
+            }
+        }
+
+        [Fact]
+        public async Task SystemDetailsCarryTheSystemsFieldsCommentsAndNotes()
+        {
+            using (var container = TestEnvironment.CreateBuilder().Build())
+            {
+                var details = await container.Resolve<IFentedorApiClient>().GetSystemDetailsAsync("ISSW-0001");
+                var helper = container.Resolve<ICompositionDataHelper>();
+
+                Assert.Equal("ISSW-0001", details.SystemId);
+                Assert.Contains(details.Fields, x => x.Category == "COMPOSITION");
+                Assert.True(helper.TryGetNoteNameForField("FramingDes1", out var noteName));
+                Assert.False(string.IsNullOrEmpty(details.Values[noteName]));
+                Assert.Equal(2, details.Notes.Count);
+            }
+        }
+
+        [Fact]
+        public async Task FramingOptionsOfASystemLoadAsFramingSystemsAndTheChosenOneGivesTheModel()
+        {
+            using (var container = TestEnvironment.CreateBuilder().Build())
+            {
+                var client = container.Resolve<IFentedorApiClient>();
+                var transformer = container.Resolve<IFentedorDataTransformer<IInternalSteelStudWallSystemData, InternalSteelStudWallSystem>>();
+                var system = transformer.Transform((await client.GetInternalSteelStudWallSystemOptionsAsync(false, default)).Systems.First(x => x.SystemId == "ISSW-0001"));
+
+                var options = await client.GetFramingSystemOptionsAsync(system.GetFramingCode());
+                var typeInfo = container.Resolve<IFentedorFramingSystemTypeInfoFactory>().CreateFramingSystemTypeInfo(options.MetaData, options.Systems[0].SystemType, options.Systems[0].Title);
+                var framings = options.Systems.Select(container.Resolve<IFentedorFramingSystemFactory>().CreateFramingSystem).ToList();
+
+                Assert.NotNull(typeInfo);
+                Assert.Equal(2, framings.Count);
+                Assert.All(framings, x => Assert.IsType<InternalSteelStudWallFramingSystem>(x));
+                var model = await client.GetModelAsync(system.UniqueId, framings[1].UniqueId);
+                Assert.Equal(framings[1].UniqueId, model.FramingSystemId);
             }
         }
 

@@ -119,7 +119,7 @@ namespace Fentedor.Revit.UI.Commands
 
 			Purge<DimensionType>(document, excludedIds.Append(365L, 1293L, 1589L, 2174L));
 			Purge<TextNoteType>(document, excludedIds.Append(2241L));
-			Purge<LineAndTextAttrSymbol>(document, excludedIds.Append(14L, 18L, 64L, 365L, 1112L, 1293L, 1589L, 2174L, 2241L));
+			Purge<LineAndTextAttrSymbol>(document, excludedIds.Append(14L, 18L, 64L, 1112L, 2241L));
 			Purge<ElementType>(document, excludedIds.Append(373L, 14L, 18L, 64L, 365L, 408L, 409L, 413L, 730L, 922L, 923L, 1112L, 1140L, 1146L, 1148L, 1149L, 1150L, 1151L, 1152L, 1153L, 1154L, 1155L, 1156L, 1157L, 1293L, 1410L, 1589L, 1599L, 1611L, 1675L, 1701L, 1704L, 1907L, 1908L, 1909L, 1910L, 1911L, 2171L, 2172L, 2173L, 2174L, 2241L));
 
 			Purge<AppearanceAssetElement>(document, excludedIds.Append(2059L, 2060L, 2191L, 2192L, 2193L, 2194L, 2195L, 2196L));
