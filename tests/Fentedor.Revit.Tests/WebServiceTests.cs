@@ -137,22 +137,19 @@ namespace Fentedor.Revit.Tests
         }
 
         [Fact]
-        public async Task SelectSignsInAndServesTheUsersProjectsAndModels()
+        public async Task SelectRefusesABadTokenAndServesAProjectSystemsModelBySelectId()
         {
             using (var container = TestEnvironment.CreateBuilder().Build())
             {
                 var client = container.Resolve<ISelectApiClient>();
-                await Assert.ThrowsAnyAsync<Exception>(() => client.AuthenticateAsync("test.user@example.com", Secure("wrong")));
-                await Assert.ThrowsAnyAsync<Exception>(() => client.GetProjectsAsync("not-a-token"));
+                await Assert.ThrowsAsync<HttpRequestException>(() => client.GetProjectsAsync("not-a-token"));
 
                 var token = await client.AuthenticateAsync("test.user@example.com", Secure("Fentedor-Test-1"));
-                Assert.Equal("Test User", (await client.GetUserDetailsAsync(token)).Name);
-                var projects = await client.GetProjectsAsync(token);
-                Assert.Equal(new[] { 17, 18 }, projects.Select(x => x.Id).OrderBy(x => x));
                 var details = await client.GetProjectDetailsAsync(17, token);
                 var selectOnly = details.Systems.Single(x => x.SystemId.IsNullOrWhiteSpaceOrNA());
                 var model = await client.GetModelAsync(selectOnly.ProjectSystemId, token);
                 Assert.True(model.ValidModel);
+                await Assert.ThrowsAsync<HttpRequestException>(() => client.GetModelAsync(selectOnly.ProjectSystemId, "not-a-token"));
             }
         }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Fentedor.Revit.SystemSelectors;
 using System.Threading;
 using System.Threading.Tasks;
 using Fentedor.Revit.Windows;
@@ -13,10 +16,11 @@ namespace Fentedor.Revit.Tests
         [Fact]
         public void ErrorDisplayInfoHelperUsesTheProviderForItsExceptionTypeOnly()
         {
-            var helper = new ErrorDisplayInfoHelper(new IErrorDisplayInfoProvider[] { new TimeoutDisplayInfoProvider() });
+            var helper = new ErrorDisplayInfoHelper(new IErrorDisplayInfoProvider[] { new InvalidStructureErrorDisplayInfoProvider() });
+            var invalid = new InvalidStructureException(new Dictionary<int, CompoundStructureError> { { 0, CompoundStructureError.ShellLayerOutOfRange } }, new Dictionary<int, int>());
 
-            Assert.True(helper.TryGetDisplayInfo(new TimeoutException(), out IErrorDisplayInfo info));
-            Assert.Equal("The server did not answer.", info.Message);
+            Assert.True(helper.TryGetDisplayInfo(invalid, out IErrorDisplayInfo info));
+            Assert.Equal("The structure is invalid.", info.Message);
             Assert.False(info.ShowExceptionDetails);
 
             Assert.False(helper.TryGetDisplayInfo(new InvalidOperationException(), out info));
@@ -62,15 +66,6 @@ namespace Fentedor.Revit.Tests
             viewModel.Load();
 
             Assert.Equal(AsyncStatus.Cancelled, viewModel.LoadStatus);
-        }
-
-        private class TimeoutDisplayInfoProvider : ErrorDisplayInfoProvider<TimeoutException>
-        {
-            public override bool TryGetDisplayInfo(TimeoutException ex, out IErrorDisplayInfo info)
-            {
-                info = new ErrorDisplayInfo { Message = "The server did not answer.", ShowExceptionDetails = false };
-                return true;
-            }
         }
 
         private class TestLoadableViewModel : LoadableViewModel
