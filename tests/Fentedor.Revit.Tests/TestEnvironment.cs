@@ -31,7 +31,12 @@ namespace Fentedor.Revit.Tests
 
         public static StandInServer Server => server.Value;
 
-        public static string DataFolder { get; } = NewFolder();
+        private static readonly string dataFolder = NewFolder();
+
+        /// <summary>
+        /// The server's copy of its data folder, filled when the server starts.
+        /// </summary>
+        public static string DataFolder => Server != null ? dataFolder : null;
 
         public static ILogger Logger { get; } = new LoggerConfiguration().CreateLogger();
 
@@ -110,8 +115,8 @@ namespace Fentedor.Revit.Tests
 
         private static StandInServer StartServer()
         {
-            CopyFolder(StandInServer.DefaultDataFolder, DataFolder);
-            var started = new StandInServer(DataFolder, 0);
+            CopyFolder(StandInServer.DefaultDataFolder, dataFolder);
+            var started = new StandInServer(dataFolder, 0);
             started.Start();
             return started;
         }
