@@ -12,8 +12,6 @@ using Fentedor.Revit.Context;
 using Fentedor.Revit.Logging;
 using Fentedor.Revit.Logging.Configuration;
 using Fentedor.Revit.UI;
-using Fentedor.Revit.Windows.Context;
-using Fentedor.Revit.Windows.Dialogs;
 using Serilog;
 using Serilog.Core;
 using Xunit;
@@ -47,9 +45,7 @@ namespace Fentedor.Revit.Tests
             builder.Register(c => c.Resolve<IConfiguration>().GetSection("Fentedor.Logging", () => new FileLoggingConfigurationSection())).AsImplementedInterfaces();
             builder.RegisterType<LogService>().AsSelf().AsImplementedInterfaces().SingleInstance().ExternallyOwned();
             builder.Register(c => c.Resolve<ILogService>().GetLogger()).AsSelf().AsImplementedInterfaces().ExternallyOwned();
-            builder.Register(c => new WindowsApplicationContext("Fentedor System Selectors")).AsImplementedInterfaces();
-            builder.RegisterType<TaskDialogService>().AsImplementedInterfaces();
-            builder.RegisterType<ErrorDialogService>().AsImplementedInterfaces();
+            TestEnvironment.RegisterDialogs(builder);
             var container = builder.Build();
 
             var app = (App)FormatterServices.GetUninitializedObject(typeof(App));

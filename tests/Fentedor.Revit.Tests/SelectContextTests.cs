@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security;
 using System.Threading.Tasks;
 using Autofac;
 using Fentedor.Revit.SystemSelectors.ViewModels;
@@ -21,10 +20,10 @@ namespace Fentedor.Revit.Tests
                 var changes = new List<string>();
                 context.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
 
-                await Assert.ThrowsAnyAsync<Exception>(() => context.LoginAsync("test.user@example.com", Secure("wrong")));
+                await Assert.ThrowsAnyAsync<Exception>(() => context.LoginAsync("test.user@example.com", TestEnvironment.Secure("wrong")));
                 Assert.False(context.IsLoggedIn);
 
-                await context.LoginAsync("test.user@example.com", Secure("Fentedor-Test-1"));
+                await context.LoginAsync("test.user@example.com", TestEnvironment.Secure("Fentedor-Test-1"));
                 Assert.True(context.IsLoggedIn);
                 Assert.Equal("Test User", context.UserName);
                 Assert.Contains(nameof(context.IsLoggedIn), changes);
@@ -34,13 +33,6 @@ namespace Fentedor.Revit.Tests
                 Assert.False(context.IsLoggedIn);
                 await Assert.ThrowsAsync<InvalidOperationException>(() => context.GetProjectDetailsAsync(17));
             }
-        }
-
-        private static SecureString Secure(string text)
-        {
-            var secure = new SecureString();
-            text.ToList().ForEach(secure.AppendChar);
-            return secure;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
@@ -11,7 +10,6 @@ using Fentedor.Revit.SystemSelectors.ViewModels;
 using Fentedor.Revit.SystemSelectors.ViewModels.Factories;
 using Fentedor.Revit.Web.Data;
 using Fentedor.Revit.Web.Select;
-using Fentedor.Revit.Windows.Context;
 using Fentedor.Revit.Windows.Dialogs;
 using Fentedor.Revit.Windows.Threading;
 using Xunit;
@@ -27,11 +25,7 @@ namespace Fentedor.Revit.Tests
         [Fact]
         public async Task SignedOutTabAsksToSignInThenListsTheUsersProjectsAndAReloadCanBeCancelled()
         {
-            var builder = TestEnvironment.CreateBuilder();
-            builder.Register(c => new WindowsApplicationContext("Fentedor System Selectors")).AsImplementedInterfaces();
-            builder.RegisterType<TaskDialogService>().AsImplementedInterfaces();
-            builder.RegisterType<ErrorDialogService>().AsImplementedInterfaces();
-            using (var container = builder.Build())
+            using (var container = TestEnvironment.CreateBuilder().Build())
             {
                 var selectContext = new FentedorSelectContext(container.Resolve<ISelectApiClient>(), TestEnvironment.Logger);
                 var signIn = new SignInService(selectContext);
@@ -76,9 +70,7 @@ namespace Fentedor.Revit.Tests
             public bool? ShowDialog(IntPtr ownerWindowHandle)
             {
                 Shown++;
-                var password = new SecureString();
-                "Fentedor-Test-1".ToList().ForEach(password.AppendChar);
-                context.LoginAsync("test.user@example.com", password).GetAwaiter().GetResult();
+                context.LoginAsync("test.user@example.com", TestEnvironment.Secure("Fentedor-Test-1")).GetAwaiter().GetResult();
                 return true;
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security;
 using System.Xml.Linq;
 using Autofac;
 using Fentedor.Revit.Composition.Autofac;
@@ -14,6 +15,8 @@ using Fentedor.Revit.Web.Deserializers;
 using Fentedor.Revit.Web.Factories;
 using Fentedor.Revit.Web.Select;
 using Fentedor.Revit.Web.Select.Factories;
+using Fentedor.Revit.Windows.Context;
+using Fentedor.Revit.Windows.Dialogs;
 using Serilog;
 using WebServices;
 
@@ -91,11 +94,29 @@ namespace Fentedor.Revit.Tests
             builder.Register(c => c.Resolve<ISelectApiClientFactory>().CreateClient()).AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<WebManifestContextFactory>().AsImplementedInterfaces();
             builder.Register(c => c.Resolve<IWebManifestContextFactory>().CreateWebManifestContext()).AsImplementedInterfaces();
+            RegisterDialogs(builder);
             builder.RegisterTypes(LoadableTypes()
                 .Where(x => x.Namespace != null && (x.Namespace.StartsWith("Fentedor.Revit.SystemSelectors.Data") || x.Namespace == "Fentedor.Revit.SystemSelectors.Parsers"))
                 .ToArray())
                 .AsImplementedInterfaces();
             return builder;
+        }
+
+        /// <summary>
+        /// The module's dialog services; they show nothing unless a path under test fails.
+        /// </summary>
+        public static void RegisterDialogs(ContainerBuilder builder)
+        {
+            builder.Register(c => new WindowsApplicationContext("Fentedor System Selectors")).AsImplementedInterfaces();
+            builder.RegisterType<TaskDialogService>().AsImplementedInterfaces();
+            builder.RegisterType<ErrorDialogService>().AsImplementedInterfaces();
+        }
+
+        public static SecureString Secure(string text)
+        {
+            var secure = new SecureString();
+            text.ToList().ForEach(secure.AppendChar);
+            return secure;
         }
 
         /// <summary>

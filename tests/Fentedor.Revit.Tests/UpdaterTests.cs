@@ -6,8 +6,6 @@ using Fentedor.Revit.Context;
 using Fentedor.Revit.Updater.Context;
 using Fentedor.Revit.Updater.ViewModels;
 using Fentedor.Revit.Updater.ViewModels.Factories;
-using Fentedor.Revit.Windows.Context;
-using Fentedor.Revit.Windows.Dialogs;
 using Xunit;
 
 namespace Fentedor.Revit.Tests
@@ -52,9 +50,6 @@ namespace Fentedor.Revit.Tests
             builder.RegisterInstance(new ApplicationContext("Fentedor System Selectors", "Add-In", typeof(UpdaterWindowViewModel).Assembly, folder, "Fentedor.Revit.dll.config", folder, folder)).As<IApplicationContext>();
             builder.RegisterType<UpdaterContext>().AsImplementedInterfaces().InstancePerLifetimeScope();
             builder.RegisterType<UpdaterWindowViewModelFactory>().AsImplementedInterfaces();
-            builder.Register(c => new WindowsApplicationContext("Fentedor System Selectors")).AsImplementedInterfaces();
-            builder.RegisterType<TaskDialogService>().AsImplementedInterfaces();
-            builder.RegisterType<ErrorDialogService>().AsImplementedInterfaces();
             using (var container = builder.Build())
             {
                 var viewModel = container.Resolve<IUpdaterWindowViewModelFactory>().CreateViewModel(mode);

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Security;
 using System.Threading.Tasks;
 using Autofac;
 using Fentedor.Revit.SystemSelectors.Data;
@@ -144,7 +143,7 @@ namespace Fentedor.Revit.Tests
                 var client = container.Resolve<ISelectApiClient>();
                 await Assert.ThrowsAsync<HttpRequestException>(() => client.GetProjectsAsync("not-a-token"));
 
-                var token = await client.AuthenticateAsync("test.user@example.com", Secure("Fentedor-Test-1"));
+                var token = await client.AuthenticateAsync("test.user@example.com", TestEnvironment.Secure("Fentedor-Test-1"));
                 var details = await client.GetProjectDetailsAsync(17, token);
                 var selectOnly = details.Systems.Single(x => x.SystemId.IsNullOrWhiteSpaceOrNA());
                 var model = await client.GetModelAsync(selectOnly.ProjectSystemId, token);
@@ -169,13 +168,6 @@ namespace Fentedor.Revit.Tests
                 var options = await container.Resolve<IFentedorApiClient>().GetShaftWallSystemOptionsAsync(false, default);
                 return string.Join(",", options.Systems.Select(x => x.SystemId));
             }
-        }
-
-        private static SecureString Secure(string text)
-        {
-            var secure = new SecureString();
-            text.ToList().ForEach(secure.AppendChar);
-            return secure;
         }
     }
 }
