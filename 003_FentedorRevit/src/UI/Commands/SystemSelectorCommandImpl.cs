@@ -179,7 +179,7 @@ namespace Fentedor.Revit.UI.Commands
 
                 //Using Dispatcher to run command ensures we are on the right thread, it also helps
                 //prevent time out issues with the Revit api.
-                var viewModel = this.viewModelFactory.CreateViewModel(window.GetHandle(), projectAdapter, revitThreadDispatcher);
+                using var viewModel = this.viewModelFactory.CreateViewModel(window.GetHandle(), projectAdapter, revitThreadDispatcher);
 
                 window.DataContext = viewModel;
                 window.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
