@@ -50,8 +50,7 @@ namespace Fentedor.Revit
         public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key) => dictionary.TryGetValue(key, out var value) ? value : default;
 
         /// <summary>
-        /// Windows' own logical comparison where it is available, else the same rule in managed
-        /// code: runs of digits compare by value, the rest case-insensitively.
+        /// Runs of digits compare by value, the rest case-insensitively.
         /// </summary>
         private class LogicalStringComparer : IComparer<string>
         {
@@ -59,11 +58,6 @@ namespace Fentedor.Revit
 
             public int Compare(string x, string y)
             {
-                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                {
-                    return NativeMethods.StrCmpLogicalW(x ?? string.Empty, y ?? string.Empty);
-                }
-
                 x = x ?? string.Empty;
                 y = y ?? string.Empty;
                 int i = 0, j = 0;

@@ -103,8 +103,6 @@ namespace Autodesk.Revit.DB
             }
         }
 
-        public double GetWidth() => this.layers.Sum(x => x.Width);
-
         /// <summary>
         /// The rules checked (key -1 is the whole structure, other keys are layer indices; one error
         /// per key, first rule wins):

@@ -96,8 +96,6 @@ namespace Autodesk.Revit.DB
         {
         }
 
-        public string FamilyName => this.Data.Params.TryGetValue((long)BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM, out var value) ? value as string ?? "" : "";
-
         /// <summary>
         /// Needs an open transaction; throws ArgumentException when another type of the same class
         /// already has this name (compared ordinally).
@@ -309,8 +307,6 @@ namespace Autodesk.Revit.DB
         internal SharedParameterElement()
         {
         }
-
-        public Guid GuidValue => Guid.Parse(this.Data.Props["Guid"]);
 
         /// <summary>
         /// The storage of a shared parameter file DATATYPE; throws InvalidOperationException for others.

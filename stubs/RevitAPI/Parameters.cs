@@ -152,20 +152,17 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public class ExternalDefinition : Definition
     {
-        internal ExternalDefinition(Guid guid, string name, string dataType, bool visible, DefinitionGroup ownerGroup)
+        internal ExternalDefinition(Guid guid, string name, string dataType, bool visible)
             : base(name)
         {
             this.GUID = guid;
             this.DataType = dataType;
             this.Visible = visible;
-            this.OwnerGroup = ownerGroup;
         }
 
         public Guid GUID { get; }
 
         public bool Visible { get; }
-
-        public DefinitionGroup OwnerGroup { get; }
 
         /// <summary>The file's DATATYPE keyword, for example TEXT, URL or LENGTH.</summary>
         internal string DataType { get; }

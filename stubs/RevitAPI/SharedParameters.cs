@@ -14,13 +14,10 @@ namespace Autodesk.Revit.DB
     /// </summary>
     public class DefinitionFile : IDisposable
     {
-        internal DefinitionFile(string filename)
+        internal DefinitionFile()
         {
-            this.Filename = filename;
             this.Groups = new DefinitionGroups();
         }
-
-        public string Filename { get; }
 
         public DefinitionGroups Groups { get; }
 
@@ -35,7 +32,7 @@ namespace Autodesk.Revit.DB
         /// </summary>
         internal static DefinitionFile Read(string filename)
         {
-            var file = new DefinitionFile(filename);
+            var file = new DefinitionFile();
             var headers = new Dictionary<string, string[]>();
             var groups = new Dictionary<string, DefinitionGroup>();
             var lineNumber = 0;
@@ -88,7 +85,7 @@ namespace Autodesk.Revit.DB
 
                         var dataType = Cell("DATATYPE");
                         SharedParameterElement.StorageOf(dataType);
-                        owner.Definitions.Add(new ExternalDefinition(guid, Cell("NAME"), dataType, Cell("VISIBLE", false) != "0", owner));
+                        owner.Definitions.Add(new ExternalDefinition(guid, Cell("NAME"), dataType, Cell("VISIBLE", false) != "0"));
                         break;
 
                     default:
@@ -105,24 +102,39 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class DefinitionGroups : IEnumerable<DefinitionGroup>
+    /// <summary>
+    /// The groups of a file (DefinitionGroups) or the definitions of a group (Definitions), in file
+    /// order. Not a Revit API type.
+    /// </summary>
+    public abstract class DefinitionCollection<T> : IEnumerable<T>
+        where T : class
     {
-        private readonly List<DefinitionGroup> groups = new List<DefinitionGroup>();
+        private readonly List<T> items = new List<T>();
+        private readonly Func<T, string> nameOf;
 
-        internal DefinitionGroups()
+        internal DefinitionCollection(Func<T, string> nameOf)
         {
+            this.nameOf = nameOf;
         }
 
         /// <summary>
-        /// Null when no group has this name (matched ordinally).
+        /// Null when no item has this name (matched ordinally).
         /// </summary>
-        public DefinitionGroup this[string name] => this.groups.FirstOrDefault(x => x.Name == name);
+        public T this[string name] => this.items.FirstOrDefault(x => this.nameOf(x) == name);
 
-        public IEnumerator<DefinitionGroup> GetEnumerator() => this.groups.GetEnumerator();
+        public IEnumerator<T> GetEnumerator() => this.items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
 
-        internal void Add(DefinitionGroup group) => this.groups.Add(group);
+        internal void Add(T item) => this.items.Add(item);
+    }
+
+    public class DefinitionGroups : DefinitionCollection<DefinitionGroup>
+    {
+        internal DefinitionGroups()
+            : base(x => x.Name)
+        {
+        }
     }
 
     public class DefinitionGroup : IDisposable
@@ -142,23 +154,11 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public class Definitions : IEnumerable<Definition>
+    public class Definitions : DefinitionCollection<Definition>
     {
-        private readonly List<Definition> definitions = new List<Definition>();
-
         internal Definitions()
+            : base(x => x.Name)
         {
         }
-
-        /// <summary>
-        /// Null when no definition has this name (matched ordinally).
-        /// </summary>
-        public Definition this[string name] => this.definitions.FirstOrDefault(x => x.Name == name);
-
-        public IEnumerator<Definition> GetEnumerator() => this.definitions.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => this.GetEnumerator();
-
-        internal void Add(Definition definition) => this.definitions.Add(definition);
     }
 }

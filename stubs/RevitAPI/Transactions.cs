@@ -5,46 +5,40 @@ using System;
 namespace Autodesk.Revit.DB
 {
     /// <summary>
-    /// One open transaction per document. RollBack (or Dispose while started) restores the table:
-    /// elements created inside become invalid, deleted ones come back, values are restored.
+    /// What a transaction and a transaction group share: one Start, then RollBack or the kind's own
+    /// commit; Dispose while started rolls back. Not a Revit API type.
     /// </summary>
-    public class Transaction : IDisposable
+    public abstract class TransactionBase : IDisposable
     {
-        private readonly Document document;
+        private readonly string kind;
         private DocumentState snapshot;
         private TransactionStatus status;
 
-        public Transaction(Document document)
+        internal TransactionBase(Document document, string kind)
         {
-            this.document = document ?? throw new ArgumentNullException(nameof(document));
+            this.Document = document ?? throw new ArgumentNullException(nameof(document));
+            this.kind = kind;
         }
+
+        internal Document Document { get; }
 
         public TransactionStatus Start(string name)
         {
             if (this.status != TransactionStatus.Uninitialized)
             {
-                throw new InvalidOperationException("The transaction has already been started.");
+                throw new InvalidOperationException("The " + this.kind + " has already been started.");
             }
 
-            this.snapshot = this.document.BeginTransaction(this);
+            this.snapshot = this.Begin();
             return this.status = TransactionStatus.Started;
-        }
-
-        public TransactionStatus Commit()
-        {
-            this.RequireStarted();
-            this.document.EndTransaction(null);
-            return this.status = TransactionStatus.Committed;
         }
 
         public TransactionStatus RollBack()
         {
             this.RequireStarted();
-            this.document.EndTransaction(this.snapshot);
+            this.End(this.snapshot);
             return this.status = TransactionStatus.RolledBack;
         }
-
-        public TransactionStatus GetStatus() => this.status;
 
         public void Dispose()
         {
@@ -54,69 +48,61 @@ namespace Autodesk.Revit.DB
             }
         }
 
+        /// <summary>Ends the started transaction or group keeping its changes.</summary>
+        protected TransactionStatus Keep()
+        {
+            this.RequireStarted();
+            this.End(null);
+            return this.status = TransactionStatus.Committed;
+        }
+
+        internal abstract DocumentState Begin();
+
+        /// <param name="restore">The state to restore, or null to keep the changes.</param>
+        internal abstract void End(DocumentState restore);
+
         private void RequireStarted()
         {
             if (this.status != TransactionStatus.Started)
             {
-                throw new InvalidOperationException("The transaction is not started.");
+                throw new InvalidOperationException("The " + this.kind + " is not started.");
             }
         }
+    }
+
+    /// <summary>
+    /// One open transaction per document. RollBack (or Dispose while started) restores the table:
+    /// elements created inside become invalid, deleted ones come back, values are restored.
+    /// </summary>
+    public class Transaction : TransactionBase
+    {
+        public Transaction(Document document)
+            : base(document, "transaction")
+        {
+        }
+
+        public TransactionStatus Commit() => this.Keep();
+
+        internal override DocumentState Begin() => this.Document.BeginTransaction(this);
+
+        internal override void End(DocumentState restore) => this.Document.EndTransaction(restore);
     }
 
     /// <summary>
     /// Groups may nest but not start inside a transaction. RollBack restores the state at Start,
     /// undoing transactions committed inside; Assimilate keeps everything.
     /// </summary>
-    public class TransactionGroup : IDisposable
+    public class TransactionGroup : TransactionBase
     {
-        private readonly Document document;
-        private DocumentState snapshot;
-        private TransactionStatus status;
-
         public TransactionGroup(Document document)
+            : base(document, "transaction group")
         {
-            this.document = document ?? throw new ArgumentNullException(nameof(document));
         }
 
-        public TransactionStatus Start(string name)
-        {
-            if (this.status != TransactionStatus.Uninitialized)
-            {
-                throw new InvalidOperationException("The transaction group has already been started.");
-            }
+        public TransactionStatus Assimilate() => this.Keep();
 
-            this.snapshot = this.document.BeginGroup(this);
-            return this.status = TransactionStatus.Started;
-        }
+        internal override DocumentState Begin() => this.Document.BeginGroup(this);
 
-        public TransactionStatus Assimilate()
-        {
-            this.RequireStarted();
-            this.document.EndGroup(this, null);
-            return this.status = TransactionStatus.Committed;
-        }
-
-        public TransactionStatus RollBack()
-        {
-            this.RequireStarted();
-            this.document.EndGroup(this, this.snapshot);
-            return this.status = TransactionStatus.RolledBack;
-        }
-
-        public void Dispose()
-        {
-            if (this.status == TransactionStatus.Started)
-            {
-                this.RollBack();
-            }
-        }
-
-        private void RequireStarted()
-        {
-            if (this.status != TransactionStatus.Started)
-            {
-                throw new InvalidOperationException("The transaction group is not started.");
-            }
-        }
+        internal override void End(DocumentState restore) => this.Document.EndGroup(this, restore);
     }
 }

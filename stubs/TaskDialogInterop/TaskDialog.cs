@@ -53,7 +53,6 @@ namespace TaskDialogInterop
         public string MainInstruction { get; set; }
         public string Content { get; set; }
         public string ExpandedInfo { get; set; }
-        public string FooterText { get; set; }
 
         /// <summary>
         /// Command link texts; a line break separates a link's text from its note.
@@ -67,11 +66,6 @@ namespace TaskDialogInterop
     public class TaskDialogResult
     {
         public TaskDialogSimpleResult Result { get; set; }
-
-        /// <summary>
-        /// Index into <see cref="TaskDialogOptions.CommandButtons"/> when a command link was chosen.
-        /// </summary>
-        public int? CommandButtonResult { get; set; }
     }
 
     public static class TaskDialog
@@ -100,7 +94,7 @@ namespace TaskDialogInterop
                 StackPanel linkContent = new StackPanel();
                 AddText(linkContent, parts[0], 13, FontWeights.SemiBold);
                 AddText(linkContent, parts.Length > 1 ? parts[1] : null, 11, FontWeights.Normal);
-                texts.Children.Add(CreateButton(window, linkContent, HorizontalAlignment.Stretch, options.DefaultCommandButtonIndex == index, () => { result.Result = TaskDialogSimpleResult.Command; result.CommandButtonResult = index; }));
+                texts.Children.Add(CreateButton(window, linkContent, HorizontalAlignment.Stretch, options.DefaultCommandButtonIndex == index, () => result.Result = TaskDialogSimpleResult.Command));
             }
 
             WrapPanel buttons = new WrapPanel { HorizontalAlignment = HorizontalAlignment.Right, Margin = new Thickness(12, 0, 12, 12) };
@@ -116,12 +110,6 @@ namespace TaskDialogInterop
             DockPanel root = new DockPanel();
             DockPanel.SetDock(buttons, Dock.Bottom);
             root.Children.Add(buttons);
-            if (!string.IsNullOrEmpty(options.FooterText))
-            {
-                TextBlock footer = new TextBlock { Text = options.FooterText, TextWrapping = TextWrapping.Wrap, Margin = new Thickness(12, 0, 12, 6) };
-                DockPanel.SetDock(footer, Dock.Bottom);
-                root.Children.Add(footer);
-            }
 
             Icon icon = GetIcon(options.MainIcon);
             if (icon != null)

@@ -23,13 +23,16 @@ namespace WebServices
     /// Serves a data folder on http://127.0.0.1:{port}/ the way the add-in's web clients call it:
     /// option and framing XML files by key, modified dates from the files' last-write times,
     /// system details and models by id, material families, the update manifest, and the Select
-    /// sign-in, user, projects and models with bearer tokens kept in memory.
+    /// sign-in, user, projects and models with bearer tokens kept in memory, and the images and
+    /// update file the data names.
     /// </summary>
     public sealed class StandInServer : IDisposable
     {
         const string Systems = "/calculate/XML/Systems/";
         const string Materials = "/calculate/Materials/RFA/";
         const string Shared = "/calculate/shared/";
+        const string Images = "/calculate/images/";
+        const string Downloads = "/downloads/";
 
         readonly string dataFolder;
         readonly HttpListener listener = new HttpListener();
@@ -187,6 +190,14 @@ namespace WebServices
             {
                 return FileReply(DataFile("calculate/Materials/RFA", path.Substring(Materials.Length), ""), "application/octet-stream");
             }
+            if (path.StartsWith(Images, StringComparison.Ordinal) && path.EndsWith(".png", StringComparison.Ordinal))
+            {
+                return FileReply(DataFile("calculate/images", path.Substring(Images.Length), ""), "image/png");
+            }
+            if (path.StartsWith(Downloads, StringComparison.Ordinal))
+            {
+                return FileReply(DataFile("downloads", path.Substring(Downloads.Length), ""), "application/octet-stream");
+            }
             return NotFound();
         }
 
@@ -234,8 +245,16 @@ namespace WebServices
         }
 
         /// <summary>
-        /// E5: the system's headings and record from its options file, plus the headings, values
-        /// and notes of calculate/details/{id}.xml (comments, reports, images, notes) if present.
+        /// An address the data holds relative to the service (calculate/images/...), made absolute
+        /// against the address the server listens on; any other value as it is.
+        /// </summary>
+        string Absolute(string value) =>
+            value.StartsWith(Images.Substring(1), StringComparison.Ordinal) ? new Uri(BaseUri, value).AbsoluteUri : value;
+
+        /// <summary>
+        /// System details: the system's headings and record from its options file, plus the headings,
+        /// values and notes of calculate/details/{id}.xml (comments, reports, images, notes) if
+        /// present, with image addresses made absolute.
         /// </summary>
         Reply Details(string systemId)
         {
@@ -252,11 +271,15 @@ namespace WebServices
                     new XElement("SystemHeadings", record.Parent.Element("SystemHeadings").Elements(), extra.Element("SystemHeadings")?.Elements()),
                     new XElement("FentedorSystem", record.Elements(), extra.Element("FentedorSystem")?.Elements()),
                     new XElement("SystemNotes", extra.Element("SystemNotes")?.Elements())));
+            foreach (var element in document.Descendants().Where(x => !x.HasElements))
+            {
+                element.Value = Absolute(element.Value);
+            }
             return (200, "application/xml; charset=utf-8", Encoding.UTF8.GetBytes(document.Declaration + Environment.NewLine + document));
         }
 
         /// <summary>
-        /// E6: calculate/models/{systemId}.json. With a framing id the model is made for that
+        /// A system's model: calculate/models/{systemId}.json. With a framing id the model is made for that
         /// framing option: its id and name, and for walls the framing's Frame1Span as MaxHeight. A
         /// framing option of another framing code than the system's gives ValidModel false.
         /// </summary>
@@ -292,7 +315,7 @@ namespace WebServices
         }
 
         /// <summary>
-        /// E7: select/models/{id}.json, for a system of one of the signed-in user's projects.
+        /// A Select system's model: select/models/{id}.json, for a system of one of the signed-in user's projects.
         /// </summary>
         Reply SelectModel(string user, string selectId)
         {
@@ -308,7 +331,7 @@ namespace WebServices
         }
 
         /// <summary>
-        /// E11: checks {"email","password"} against select/users.json and issues a random token.
+        /// Select sign-in: checks {"email","password"} against select/users.json and issues a random token.
         /// </summary>
         Reply Login(HttpListenerRequest request)
         {
@@ -359,7 +382,7 @@ namespace WebServices
             return Json(200, new JObject { ["success"] = new JObject { ["name"] = user["name"], ["email"] = user["email"] } });
         }
 
-        /// <summary>E13: the user's projects without their systems.</summary>
+        /// <summary>The user's Select projects without their systems.</summary>
         Reply Projects(string email)
         {
             var projects = UserProjects(email).ToList();
@@ -367,9 +390,14 @@ namespace WebServices
             return Json(200, new JObject { ["projects"] = new JArray(projects) });
         }
 
+        /// <summary>A project of the user's with its systems, image addresses made absolute.</summary>
         Reply ProjectDetails(string email, string id)
         {
             var project = UserProjects(email).FirstOrDefault(x => (string)x["Id"] == id);
+            foreach (var value in project?.Descendants().OfType<JValue>().Where(x => x.Type == JTokenType.String) ?? Enumerable.Empty<JValue>())
+            {
+                value.Value = Absolute((string)value);
+            }
             return project == null
                 ? NotFound()
                 : Json(200, new JObject { ["response"] = new JObject { ["project"] = project } });

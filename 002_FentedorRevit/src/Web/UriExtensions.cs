@@ -6,11 +6,10 @@ namespace Fentedor.Revit.Web
     {
         /// <summary>
         /// An absolute URI is returned as it is; a relative one is combined with the base URI.
-        /// Without a base, a relative URI cannot be resolved and is returned as it is.
         /// </summary>
         public static Uri ResolveFrom(this Uri uri, Uri baseUri)
         {
-            if (uri.IsAbsoluteUri || baseUri == null)
+            if (uri.IsAbsoluteUri)
             {
                 return uri;
             }

@@ -119,15 +119,6 @@ namespace Autodesk.Revit.StandIn
             return this;
         }
 
-        /// <summary>
-        /// Writes the document to a file of the stand-in's format without moving it (PathName is
-        /// unchanged), for example a family file for LoadFamily.
-        /// </summary>
-        public void WriteFile(string path)
-        {
-            DocumentFile.Write(path, this.Document.State, Path.GetFileNameWithoutExtension(path), this.Document.IsFamilyDocument);
-        }
-
         private T AddType<T>(string name, string familyName, CompoundStructure structure, long? id)
             where T : HostObjAttributes
         {
@@ -158,8 +149,6 @@ namespace Autodesk.Revit.StandIn
         public static bool IsTransactionOpen(Document document) => document.IsModifiable;
 
         public static bool IsTransactionGroupOpen(Document document) => document.IsTransactionGroupOpen;
-
-        public static bool IsUndeletable(Document document, ElementId id) => document.FindData(id.Value)?.Undeletable ?? false;
 
         /// <summary>
         /// Writes a shared parameter file in the tab-separated format Revit uses, one group, all

@@ -16,7 +16,7 @@ namespace Fentedor.Revit.Windows.Controls
                                         new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.AffectsRender));
 
         public static readonly DependencyProperty FillProperty =
-            DependencyProperty.Register(nameof(Fill),
+            DependencyProperty.Register("Fill",
                                         typeof(Brush),
                                         typeof(Underline),
                                         new FrameworkPropertyMetadata(Brushes.Purple, FrameworkPropertyMetadataOptions.AffectsRender));
@@ -37,16 +37,10 @@ namespace Fentedor.Revit.Windows.Controls
             set { SetValue(IsActiveProperty, value); }
         }
 
-        public Brush Fill
-        {
-            get { return (Brush)GetValue(FillProperty); }
-            set { SetValue(FillProperty, value); }
-        }
-
         protected override void OnRender(DrawingContext drawingContext)
         {
             if (IsActive)
-                drawingContext.DrawRectangle(Fill, null, new Rect(RenderSize));
+                drawingContext.DrawRectangle((Brush)GetValue(FillProperty), null, new Rect(RenderSize));
         }
     }
 }
