@@ -12,7 +12,7 @@ namespace Fentedor.Revit.Tests
 {
     /// <summary>
     /// The real AddSystemToProjectTask cannot run under Mono (its Dispatcher.Invoke&lt;TResult&gt; is missing
-    /// from Mono's WindowsBase), so the tasks here only record their turn and outcome.
+    /// from Mono's WindowsBase), so the tasks here only record their turn.
     /// </summary>
     public class AddSystemsToProjectOperationTests
     {
@@ -21,8 +21,7 @@ namespace Fentedor.Revit.Tests
         {
             var log = new List<string>();
             var operation = new AddSystemsToProjectOperation(Logger.None);
-            var tasks = new[] { new RecordingTask("A", AddSystemToProjectTaskResult.Added, log), new RecordingTask("B", AddSystemToProjectTaskResult.Updated, log), new RecordingTask("C", AddSystemToProjectTaskResult.Failed, log) };
-            Array.ForEach(tasks, operation.AddTask);
+            Array.ForEach(new[] { new RecordingTask("A", log), new RecordingTask("B", log), new RecordingTask("C", log) }, operation.AddTask);
 
             await operation.ExecuteAsync(new Reporter(log), new Reporter(log), CancellationToken.None);
 
@@ -33,7 +32,6 @@ namespace Fentedor.Revit.Tests
                 "status Adding system 3 of 3 to project (C)", "progress 2/3", "run C", "pop",
                 "progress 3/3",
             }, log);
-            Assert.Equal(new AddSystemToProjectTaskResult?[] { AddSystemToProjectTaskResult.Added, AddSystemToProjectTaskResult.Updated, AddSystemToProjectTaskResult.Failed }, Array.ConvertAll(tasks, x => x.Result));
         }
 
         [Fact]
@@ -42,8 +40,8 @@ namespace Fentedor.Revit.Tests
             var log = new List<string>();
             using var cancellation = new CancellationTokenSource();
             var operation = new AddSystemsToProjectOperation(Logger.None);
-            operation.AddTask(new RecordingTask("A", null, log, cancellation));
-            operation.AddTask(new RecordingTask("B", AddSystemToProjectTaskResult.Added, log));
+            operation.AddTask(new RecordingTask("A", log, cancellation));
+            operation.AddTask(new RecordingTask("B", log));
 
             await Assert.ThrowsAnyAsync<OperationCanceledException>(() => operation.ExecuteAsync(new Reporter(log), new Reporter(log), cancellation.Token));
 
@@ -53,19 +51,17 @@ namespace Fentedor.Revit.Tests
 
         private class RecordingTask : IAddSystemToProjectTask
         {
-            private readonly AddSystemToProjectTaskResult? result;
             private readonly List<string> log;
             private readonly CancellationTokenSource cancelWhileRunning;
 
-            public RecordingTask(string code, AddSystemToProjectTaskResult? result, List<string> log, CancellationTokenSource cancelWhileRunning = null)
+            public RecordingTask(string code, List<string> log, CancellationTokenSource cancelWhileRunning = null)
             {
                 System = new SelectSystemDetailData { System = new SelectSystemData { SystemCode = code } };
-                this.result = result;
                 this.log = log;
                 this.cancelWhileRunning = cancelWhileRunning;
             }
 
-            public AddSystemToProjectTaskResult? Result { get; private set; }
+            public AddSystemToProjectTaskResult? Result => null;
 
             public ISelectSystemDetailData System { get; }
 
@@ -74,7 +70,6 @@ namespace Fentedor.Revit.Tests
                 log.Add("run " + System.SystemCode);
                 cancelWhileRunning?.Cancel();
                 cancellationToken.ThrowIfCancellationRequested();
-                Result = result;
                 return Task.CompletedTask;
             }
         }

@@ -6,22 +6,18 @@ using System.Xml.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.UI;
 using Autofac;
-using Fentedor.Revit.Composition.Autofac;
-using Fentedor.Revit.Configuration;
 using Fentedor.Revit.Context;
 using Fentedor.Revit.Logging;
-using Fentedor.Revit.Logging.Configuration;
 using Fentedor.Revit.UI;
 using Serilog;
-using Serilog.Core;
 using Xunit;
 
 namespace Fentedor.Revit.Tests
 {
     /// <summary>
-    /// App's constructor builds the whole container, whose windows Mono cannot load, so the App
-    /// here is made without it and given a container joined as FentedorRevitModule joins the
-    /// logging services; its own start-up and shutdown code then runs as Revit would call it.
+    /// App's constructor builds its container from the module, so the App here is made without it
+    /// and given TestEnvironment's container; its own start-up and shutdown code then runs as Revit
+    /// would call it.
     /// </summary>
     public class AppTests
     {
@@ -34,24 +30,12 @@ namespace Fentedor.Revit.Tests
             config.Root.Element("Fentedor.Logging").SetAttributeValue("LogLevel", "debug");
             config.Save(configFile);
             var dataFolder = TestEnvironment.NewFolder();
-            var context = new ApplicationContext("Fentedor System Selectors", "Add-In", typeof(App).Assembly, dataFolder, configFile, dataFolder, dataFolder);
-
-            var builder = new ContainerBuilder();
-            builder.RegisterInstance(context).As<IApplicationContext>();
-            builder.RegisterGeneric(typeof(Factory<,>)).AsImplementedInterfaces();
-            builder.RegisterType<ConfigurationAdapter>();
-            builder.RegisterType<ConfigurationService>().AsImplementedInterfaces();
-            builder.Register<IConfiguration>(c => c.Resolve<IConfigurationService>().OpenConfiguration(c.Resolve<IApplicationContext>().ConfigFileName));
-            builder.Register(c => c.Resolve<IConfiguration>().GetSection("Fentedor.Logging", () => new FileLoggingConfigurationSection())).AsImplementedInterfaces();
-            builder.RegisterType<LogService>().AsSelf().AsImplementedInterfaces().SingleInstance().ExternallyOwned();
-            builder.Register(c => c.Resolve<ILogService>().GetLogger()).AsSelf().AsImplementedInterfaces().ExternallyOwned();
-            TestEnvironment.RegisterDialogs(builder);
-            var container = builder.Build();
+            var container = TestEnvironment.CreateBuilder(dataFolder, configFile).Build();
 
             var app = (App)FormatterServices.GetUninitializedObject(typeof(App));
             Set(app, "container", container);
             Set(app, "logger", container.Resolve<ILogger>());
-            Set(app, "applicationContext", context);
+            Set(app, "applicationContext", container.Resolve<IApplicationContext>());
             using (var scope = container.BeginLifetimeScope())
             {
                 typeof(App).GetMethod("ConfigureFileLogging", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app, new object[] { scope });

@@ -14,8 +14,8 @@ using Xunit;
 namespace Fentedor.Revit.Tests
 {
     /// <summary>
-    /// The purger and the two family-document commands built on it (issue 8.5), resolved as App
-    /// resolves them, from the module's registrations (App itself cannot start under Mono).
+    /// The purger and the two family-document commands built on it, resolved in a lifetime scope
+    /// of their own as App.Execute resolves them, from TestEnvironment's container.
     /// </summary>
     public class PurgeTests
     {
@@ -88,12 +88,7 @@ namespace Fentedor.Revit.Tests
         private static Result Execute<TCommandImpl>(UIApplication application)
             where TCommandImpl : IExternalCommandImpl
         {
-            var builder = TestEnvironment.CreateBuilder();
-            builder.RegisterType<PurgeCommandImpl>();
-            builder.RegisterType<ExportMaterialsCommandImpl>();
-            builder.RegisterType<DocumentPurger>().AsImplementedInterfaces();
-
-            using (var container = builder.Build())
+            using (var container = TestEnvironment.CreateBuilder().Build())
             using (var scope = container.BeginLifetimeScope())
             {
                 var message = "";

@@ -8,7 +8,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.StandIn;
 using Autofac;
 using Fentedor.Revit.DB;
-using Fentedor.Revit.DB.Services;
 using Fentedor.Revit.SystemSelectors;
 using Fentedor.Revit.SystemSelectors.Factories;
 using Fentedor.Revit.SystemSelectors.Parameters;
@@ -20,7 +19,7 @@ using Xunit;
 namespace Fentedor.Revit.Tests
 {
     /// <summary>
-    /// The project adapter, made by its factory as the module joins it, adding systems served by the
+    /// The project adapter, made by its factory, adding systems served by the
     /// web services replacement to a stand-in project. Material families are really downloaded.
     /// Each layer costs the adapter's one-second delay.
     /// </summary>
@@ -133,14 +132,7 @@ namespace Fentedor.Revit.Tests
             }
         }
 
-        private static IContainer CreateContainer()
-        {
-            var builder = TestEnvironment.CreateBuilder();
-            builder.RegisterType<UnitConversionService>().AsImplementedInterfaces();
-            builder.RegisterType<ParameterInfoService>().AsImplementedInterfaces();
-            builder.RegisterType<SystemSelectorProjectAdapterFactory>().AsImplementedInterfaces();
-            return builder.Build();
-        }
+        private static IContainer CreateContainer() => TestEnvironment.CreateBuilder().Build();
 
         /// <summary>
         /// A project with a basic wall type and a compound ceiling type to duplicate, and one of the

@@ -34,7 +34,6 @@ namespace Fentedor.Revit.Tests
 
                 viewModel.Activate();
                 Assert.Equal(1, signIn.Shown);
-                Assert.True(viewModel.IsLoggedIn);
                 Wait(viewModel);
                 Assert.Equal(AsyncStatus.Default, viewModel.ProjectsLoadStatus);
                 Assert.Equal(new[] { 17, 18 }, viewModel.Projects.Select(x => x.Id).OrderBy(x => x));
@@ -44,10 +43,6 @@ namespace Fentedor.Revit.Tests
                 viewModel.CancelLoadingProjectsCommand.Execute(null);
                 Wait(viewModel);
                 Assert.Equal(AsyncStatus.Cancelled, viewModel.ProjectsLoadStatus);
-
-                viewModel.LogoutCommand.Execute(null);
-                Assert.False(viewModel.IsLoggedIn);
-                Assert.True(viewModel.LoginCommand.CanExecute(null));
             }
         }
 

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Threading;
 using Autofac;
-using Fentedor.Revit.Context;
-using Fentedor.Revit.Updater.Context;
 using Fentedor.Revit.Updater.ViewModels;
 using Fentedor.Revit.Updater.ViewModels.Factories;
 using Xunit;
@@ -45,12 +43,7 @@ namespace Fentedor.Revit.Tests
 
         private static UpdaterWindowViewModel Check(UpdateCheckMode mode)
         {
-            var builder = TestEnvironment.CreateBuilder();
-            var folder = TestEnvironment.NewFolder();
-            builder.RegisterInstance(new ApplicationContext("Fentedor System Selectors", "Add-In", typeof(UpdaterWindowViewModel).Assembly, folder, "Fentedor.Revit.dll.config", folder, folder)).As<IApplicationContext>();
-            builder.RegisterType<UpdaterContext>().AsImplementedInterfaces().InstancePerLifetimeScope();
-            builder.RegisterType<UpdaterWindowViewModelFactory>().AsImplementedInterfaces();
-            using (var container = builder.Build())
+            using (var container = TestEnvironment.CreateBuilder().Build())
             {
                 var viewModel = container.Resolve<IUpdaterWindowViewModelFactory>().CreateViewModel(mode);
                 viewModel.Activate();

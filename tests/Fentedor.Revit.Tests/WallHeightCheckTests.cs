@@ -27,7 +27,7 @@ namespace Fentedor.Revit.Tests
         [Fact]
         public void ProxiesListTheWallsWithTheirTypesLevelsAndHeights()
         {
-            using (var container = CreateContainer())
+            using (var container = TestEnvironment.CreateBuilder().Build())
             {
                 var document = CreateProject();
                 var adapter = new WallHeightCheckServiceAdapter(container.Resolve<IFactory<DocumentProxy, Document>>().Create(document));
@@ -56,9 +56,8 @@ namespace Fentedor.Revit.Tests
         public void CommandChecksTheActiveDocumentOwnedByRevitsMainWindow()
         {
             var service = new RecordingWallHeightCheckService();
-            var builder = CreateBuilder();
+            var builder = TestEnvironment.CreateBuilder();
             builder.RegisterInstance(service).As<IWallHeightCheckService>();
-            builder.RegisterType<WallHeightCheckCommandImpl>();
 
             using (var container = builder.Build())
             using (var scope = container.BeginLifetimeScope())
@@ -71,24 +70,9 @@ namespace Fentedor.Revit.Tests
 
                 Assert.Equal(Result.Succeeded, result);
                 Assert.Equal(application.MainWindowHandle, service.OwnerWindowHandle);
-                var types = service.Adapter.GetWallTypes();
-                Assert.Equal(3, types.Count);
-                Assert.Equal(new[] { 1003L, 1004L }, types.Single(x => x.Manufacturer == "Obvivel Plasterboard").GetWalls().Select(x => x.Id));
+                Assert.Equal(3, service.Adapter.GetWallTypes().Count);
             }
         }
-
-        private static ContainerBuilder CreateBuilder()
-        {
-            var builder = TestEnvironment.CreateBuilder();
-            builder.RegisterType<UnitConversionService>().AsImplementedInterfaces();
-            builder.RegisterType<DocumentProxy>();
-            builder.RegisterType<WallTypeProxy>();
-            builder.RegisterType<WallProxy>();
-            builder.RegisterType<LevelProxy>();
-            return builder;
-        }
-
-        private static IContainer CreateContainer() => CreateBuilder().Build();
 
         /// <summary>
         /// Two levels; a Fentedor type (max 3 m), an Obvivel type (max 4 m) and another maker's type

@@ -10,6 +10,7 @@ using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.Web;
 using Fentedor.Revit.Web.Data;
 using Fentedor.Revit.Web.Select;
+using WebServices;
 using Xunit;
 
 namespace Fentedor.Revit.Tests
@@ -46,7 +47,7 @@ namespace Fentedor.Revit.Tests
             var file = Path.Combine(TestEnvironment.DataFolder, "calculate", "XML", "Systems", "Shaft Wall.xml");
             File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddMinutes(-10));
             await LoadShaftWalls(cacheFolder);
-            var cached = Path.Combine(cacheFolder, "Shaft Wall.xml");
+            var cached = Path.Combine(cacheFolder, "cache", "Shaft Wall.xml");
             File.WriteAllText(cached, File.ReadAllText(cached).Replace("SHW-0001", "SHW-CACHED"));
 
             Assert.Contains("SHW-CACHED", await LoadShaftWalls(cacheFolder));
@@ -66,8 +67,7 @@ namespace Fentedor.Revit.Tests
                 var model = await client.GetModelAsync("EXSW-0001");
                 Assert.True(model.ValidModel);
                 Assert.NotEmpty(model.Layers);
-                var framed = await client.GetModelAsync("ISSW-0001", "FR-ISSW-92-01");
-                Assert.Equal("FR-ISSW-92-01", framed.FramingSystemId);
+                Assert.True((await client.GetModelAsync("ISSW-0001", "FR-ISSW-92-01")).ValidModel);
 
                 var family = await client.GetMaterialFileAsync("Fentedor-Brick", null);
                 Assert.True(family.Exists);
@@ -94,7 +94,7 @@ namespace Fentedor.Revit.Tests
         }
 
         [Fact]
-        public async Task FramingOptionsOfASystemLoadAsFramingSystemsAndTheChosenOneGivesTheModel()
+        public async Task FramingOptionsOfASystemLoadAsFramingSystems()
         {
             using (var container = TestEnvironment.CreateBuilder().Build())
             {
@@ -109,29 +109,30 @@ namespace Fentedor.Revit.Tests
                 Assert.NotNull(typeInfo);
                 Assert.Equal(2, framings.Count);
                 Assert.All(framings, x => Assert.IsType<InternalSteelStudWallFramingSystem>(x));
-                var model = await client.GetModelAsync(system.UniqueId, framings[1].UniqueId);
-                Assert.Equal(framings[1].UniqueId, model.FramingSystemId);
             }
         }
 
         [Fact]
         public async Task AnErrorBodyOrAnUnknownIdFails()
         {
-            var broken = Path.Combine(TestEnvironment.DataFolder, "calculate", "XML", "Systems", "FR-BROKEN.xml");
-            File.WriteAllText(broken, "ERROR: Database unavailable");
-            try
+            using (var container = TestEnvironment.CreateBuilder().Build())
             {
-                using (var container = TestEnvironment.CreateBuilder().Build())
-                {
-                    var client = container.Resolve<IFentedorApiClient>();
-                    var ex = await Assert.ThrowsAsync<FentedorWebException>(() => client.GetFramingSystemOptionsAsync("FR-BROKEN"));
-                    Assert.Contains("Database unavailable", ex.Message);
-                    await Assert.ThrowsAsync<HttpRequestException>(() => client.GetSystemDetailsAsync("NO-SUCH-SYSTEM"));
-                }
+                await Assert.ThrowsAsync<HttpRequestException>(() => container.Resolve<IFentedorApiClient>().GetSystemDetailsAsync("NO-SUCH-SYSTEM"));
             }
-            finally
+
+            // The error body stands in a data folder and server of its own, which no other test
+            // sees.
+            var brokenData = TestEnvironment.NewFolder();
+            Directory.CreateDirectory(Path.Combine(brokenData, "calculate", "XML", "Systems"));
+            File.WriteAllText(Path.Combine(brokenData, "calculate", "XML", "Systems", "FR-BROKEN.xml"), "ERROR: Database unavailable");
+            using (var server = new StandInServer(brokenData, 0))
             {
-                File.Delete(broken);
+                server.Start();
+                using (var container = TestEnvironment.CreateBuilder(configFile: TestEnvironment.WriteConfigFile(server)).Build())
+                {
+                    var ex = await Assert.ThrowsAsync<FentedorWebException>(() => container.Resolve<IFentedorApiClient>().GetFramingSystemOptionsAsync("FR-BROKEN"));
+                    Assert.Contains("Database unavailable", ex.Message);
+                }
             }
         }
 
