@@ -394,13 +394,15 @@ namespace WebServices
         Reply ProjectDetails(string email, string id)
         {
             var project = UserProjects(email).FirstOrDefault(x => (string)x["Id"] == id);
-            foreach (var value in project?.Descendants().OfType<JValue>().Where(x => x.Type == JTokenType.String) ?? Enumerable.Empty<JValue>())
+            if (project == null)
+            {
+                return NotFound();
+            }
+            foreach (var value in project.Descendants().OfType<JValue>().Where(x => x.Type == JTokenType.String))
             {
                 value.Value = Absolute((string)value);
             }
-            return project == null
-                ? NotFound()
-                : Json(200, new JObject { ["response"] = new JObject { ["project"] = project } });
+            return Json(200, new JObject { ["response"] = new JObject { ["project"] = project } });
         }
 
         IEnumerable<JObject> Users() => ((JArray)ReadJson(DataFile("select", "users", ".json"))).Cast<JObject>();

@@ -43,24 +43,23 @@ namespace Fentedor.Revit.Tests
         [Fact]
         public async Task CatalogueComesFromTheCacheUntilTheServerFileChanges()
         {
-            var cacheFolder = TestEnvironment.NewFolder();
+            var appDataFolder = TestEnvironment.NewFolder();
             var file = Path.Combine(TestEnvironment.DataFolder, "calculate", "XML", "Systems", "Shaft Wall.xml");
             File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddMinutes(-10));
-            await LoadShaftWalls(cacheFolder);
-            var cached = Path.Combine(cacheFolder, "cache", "Shaft Wall.xml");
+            await LoadShaftWalls(appDataFolder);
+            var cached = Path.Combine(appDataFolder, "cache", "Shaft Wall.xml");
             File.WriteAllText(cached, File.ReadAllText(cached).Replace("SHW-0001", "SHW-CACHED"));
 
-            Assert.Contains("SHW-CACHED", await LoadShaftWalls(cacheFolder));
+            Assert.Contains("SHW-CACHED", await LoadShaftWalls(appDataFolder));
 
             File.SetLastWriteTimeUtc(file, DateTime.UtcNow.AddMinutes(5));
-            Assert.DoesNotContain("SHW-CACHED", await LoadShaftWalls(cacheFolder));
+            Assert.DoesNotContain("SHW-CACHED", await LoadShaftWalls(appDataFolder));
         }
 
         [Fact]
         public async Task ModelsLoadWithAndWithoutFramingAndMaterialFamiliesAreCached()
         {
-            var cacheFolder = TestEnvironment.NewFolder();
-            using (var container = TestEnvironment.CreateBuilder(cacheFolder).Build())
+            using (var container = TestEnvironment.CreateBuilder().Build())
             {
                 var client = container.Resolve<IFentedorApiClient>();
 
@@ -162,9 +161,9 @@ namespace Fentedor.Revit.Tests
             Assert.All(transformed, x => Assert.False(x.UniqueId.IsNullOrWhiteSpace()));
         }
 
-        private static async Task<string> LoadShaftWalls(string cacheFolder)
+        private static async Task<string> LoadShaftWalls(string appDataFolder)
         {
-            using (var container = TestEnvironment.CreateBuilder(cacheFolder).Build())
+            using (var container = TestEnvironment.CreateBuilder(appDataFolder).Build())
             {
                 var options = await container.Resolve<IFentedorApiClient>().GetShaftWallSystemOptionsAsync(false, default);
                 return string.Join(",", options.Systems.Select(x => x.SystemId));
