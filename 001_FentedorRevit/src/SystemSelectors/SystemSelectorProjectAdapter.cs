@@ -111,6 +111,7 @@ namespace Fentedor.Revit.SystemSelectors
                 catch (Exception)
                 {
                     transaction.RollBack();
+                    materials = null;
                     throw;
                 }
             }
@@ -199,6 +200,7 @@ namespace Fentedor.Revit.SystemSelectors
                 catch (Exception)
                 {
                     transaction.RollBack();
+                    materials = null;
                     throw;
                 }
             }
