@@ -156,13 +156,13 @@ namespace Fentedor.Revit.Collections.Generic
         }
 
         /// <summary>
-        /// Removes from the forward dictionary only, so the reverse entry for the pair remains.
+        /// Removes the pair from the forward dictionary and, when found, its reverse entry too.
         /// </summary>
         public bool Remove(KeyValuePair<T1, T2> item)
         {
             lock (syncObj)
             {
-                return ((ICollection<KeyValuePair<T1, T2>>)dictionary).Remove(item);
+                return ((ICollection<KeyValuePair<T1, T2>>)dictionary).Remove(item) && reverseDictionary.Remove(item.Value);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Fentedor.Revit.Collections.Generic
         {
             lock (syncObj)
             {
-                return ((ICollection<KeyValuePair<T2, T1>>)reverseDictionary).Remove(item);
+                return ((ICollection<KeyValuePair<T2, T1>>)reverseDictionary).Remove(item) && dictionary.Remove(item.Value);
             }
         }
 
@@ -183,12 +183,16 @@ namespace Fentedor.Revit.Collections.Generic
                     return dictionary[key];
                 }
             }
-            // Overwrites without clearing an old partner, e.g. setting a to 2 when a already maps
-            // to 1 leaves 1 still pointing back to a.
+            // Clears any old partner first, e.g. setting a to 2 when a already maps
+            // to 1 removes 1 pointing back to a.
             set
             {
                 lock (syncObj)
                 {
+                    T2 oldValue;
+                    if (dictionary.TryGetValue(key, out oldValue)) reverseDictionary.Remove(oldValue);
+                    T1 oldKey;
+                    if (reverseDictionary.TryGetValue(value, out oldKey)) dictionary.Remove(oldKey);
                     dictionary[key] = value;
                     reverseDictionary[value] = key;
                 }
@@ -208,6 +212,10 @@ namespace Fentedor.Revit.Collections.Generic
             {
                 lock (syncObj)
                 {
+                    T1 oldValue;
+                    if (reverseDictionary.TryGetValue(key, out oldValue)) dictionary.Remove(oldValue);
+                    T2 oldKey;
+                    if (dictionary.TryGetValue(value, out oldKey)) reverseDictionary.Remove(oldKey);
                     reverseDictionary[key] = value;
                     dictionary[value] = key;
                 }
