@@ -47,10 +47,10 @@ namespace Fentedor.Revit.Context
 			// Without the override the config file is the assembly path plus ".config", e.g.
 			// "Main.dll" gives "Main.dll.config".
 			string configFileName = options.OverrideConfigFileName ? System.IO.Path.Combine(baseDirectory, options.ConfigFileName) : mainAssembly.Location + ".config";
-			// PrivateAppDataPath gets "Common" or "Local" appended before the blank check in
-			// GetAppDataDirectory, so that check only fails if the combined result is blank.
-			string commonAppDataDirectory = this.GetAppDataDirectory(baseDirectory, appDataPath, Environment.SpecialFolder.CommonApplicationData, System.IO.Path.Combine(options.PrivateAppDataPath, "Common"));
-			string localAppDataDirectory = this.GetAppDataDirectory(baseDirectory, appDataPath, Environment.SpecialFolder.LocalApplicationData, System.IO.Path.Combine(options.PrivateAppDataPath, "Local"));
+			// A non-null PrivateAppDataPath gets "Common" or "Local" appended before the blank check in
+			// GetAppDataDirectory, so that check only fails if it is null or the combined result is blank.
+			string commonAppDataDirectory = this.GetAppDataDirectory(baseDirectory, appDataPath, Environment.SpecialFolder.CommonApplicationData, options.PrivateAppDataPath == null ? null : System.IO.Path.Combine(options.PrivateAppDataPath, "Common"));
+			string localAppDataDirectory = this.GetAppDataDirectory(baseDirectory, appDataPath, Environment.SpecialFolder.LocalApplicationData, options.PrivateAppDataPath == null ? null : System.IO.Path.Combine(options.PrivateAppDataPath, "Local"));
 			return new ApplicationContext(applicationName, applicationTypeName, mainAssembly, baseDirectory, configFileName, commonAppDataDirectory, localAppDataDirectory);
 		}
 
