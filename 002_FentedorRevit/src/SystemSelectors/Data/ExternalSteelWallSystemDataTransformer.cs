@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.Parsers;
 using Fentedor.Revit.Web.Data;
@@ -44,10 +45,10 @@ namespace Fentedor.Revit.SystemSelectors.Data
             system.OutsideFrl = frlParser.Parse(data.FireSide1Frl1);
             system.InsideFrl = frlParser.Parse(data.FireSide2Frl1);
             system.ImpactSoundResistant = ParseString(data.ImpactSoundResistant);
-            // double.Parse uses the current culture and throws on null, empty or non-numeric text,
+            // double.Parse reads the invariant culture and throws on null, empty or non-numeric text,
             // so a missing R-value makes the whole transform fail. The int fields, by contrast, go
             // through ParseNullableInt.
-            system.TotalRValue = double.Parse(data.TotalRValueS);
+            system.TotalRValue = double.Parse(data.TotalRValueS, CultureInfo.InvariantCulture);
             // The layers run from outside to inside: cladding in the first lining slot, the
             // moisture barrier and external lining in the centre slots, and the internal lining in
             // the second lining slot.
