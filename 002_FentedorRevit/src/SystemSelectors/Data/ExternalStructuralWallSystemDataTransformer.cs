@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.Parsers;
 using Fentedor.Revit.Web.Data;
@@ -40,9 +41,9 @@ namespace Fentedor.Revit.SystemSelectors.Data
             // and outer layer fields.
             system.FireProtection = ParseString(data.FireFp);
             system.Frl = frlParser.Parse(data.FireFrl1);
-            // double.Parse throws on null, empty or non-numeric text and follows the current
+            // double.Parse throws on null, empty or non-numeric text and reads the invariant
             // culture, so a missing R-value stops the transform.
-            system.TotalRValue = double.Parse(data.TotalRValueS);
+            system.TotalRValue = double.Parse(data.TotalRValueS, CultureInfo.InvariantCulture);
             // The layer slots match the external steel wall: cladding, then the moisture barrier,
             // then the external lining.
             system.ExternalCladding = layerParser.Parse(data.Lining1Type1);
