@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.Web.Data;
@@ -16,7 +17,7 @@ namespace Fentedor.Revit.SystemSelectors.Data
 		/// Board", "13" is therefore not read as a thickness, and the whole text becomes the
 		/// product name.
 		/// </summary>
-		private const string Pattern = "^(?:(?<Quantity>\\d+) x )?(?:(?<Thickness>\\d+(?:\\.\\d+)?)(?<Unit>\\S+)\\s+)?(?<Product>.+)\\s*$";
+		private const string Pattern = "^(?:(?<Quantity>\\d+) x )?(?:(?<Thickness>\\d+(?:\\.\\d+)?)(?<Unit>[^\\s\\d.]\\S*)\\s+)?(?<Product>.+)\\s*$";
 
 		private readonly Regex regex;
 
@@ -53,7 +54,7 @@ namespace Fentedor.Revit.SystemSelectors.Data
 			double? thickness = null;
 			if (thicknessGroup.Success)
 			{
-				thickness = double.Parse(thicknessGroup.Value);
+				thickness = double.Parse(thicknessGroup.Value, CultureInfo.InvariantCulture);
 				if (unitGroup.Success)
 				{
 					string unit = (unitGroup.Success ? unitGroup.Value : null);
