@@ -2,6 +2,7 @@ using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.Parsers;
 using Fentedor.Revit.Web.Data;
 using System;
+using System.Globalization;
 
 namespace Fentedor.Revit.SystemSelectors.Data
 {
@@ -32,7 +33,7 @@ namespace Fentedor.Revit.SystemSelectors.Data
             system.ImpactSoundResistant = ParseString(data.ImpactSoundResistant);
             // Throws when the R-value text is missing or not a number, as in the masonry
             // transformer.
-            system.TotalRValue = double.Parse(data.TotalRValueS);
+            system.TotalRValue = double.Parse(data.TotalRValueS, CultureInfo.InvariantCulture);
             system.CavitySize = ParseNullableInt(data.Cavity1Size);
             system.CavityStudSize = ParseNullableInt(data.Cavity1FramingSize);
             system.CavityInsulationType = layerParser.Parse(data.Cavity1InsulType);
