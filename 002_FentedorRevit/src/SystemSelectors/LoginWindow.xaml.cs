@@ -61,14 +61,14 @@ namespace Fentedor.Revit.SystemSelectors
 
             try
             {
+                // Emptied first so a view model with no password leaves the box blank instead of
+                // keeping the previous entry.
+                this.PasswordBox.Clear();
+
                 if (this.ViewModel == null)
                 {
                     return;
                 }
-
-                // Emptied first so a view model with no password leaves the box blank instead of
-                // keeping the previous entry.
-                this.PasswordBox.SecurePassword.Clear();
 
                 //// The Password can be null
                 if (this.ViewModel.Password?.Length > 0)
