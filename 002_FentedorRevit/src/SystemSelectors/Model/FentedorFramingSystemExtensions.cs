@@ -63,12 +63,13 @@ namespace Fentedor.Revit.SystemSelectors.Model
         /// <returns>The maximum wall height for the framing system. Null if no maximum wall height for this system.</returns>
         public static int? GetMaxWallHeight(this IFentedorFramingSystem framingSystem)
         {
-            // Only these three types are checked; masonry with furring channels and studs also has
-            // MaxWallHeight but falls through to null here.
+            // Only these four types are checked; any other type falls through to null here.
             if (framingSystem is IInternalSteelStudWallFramingSystem internalSteelWallFramingSystem)
                 return internalSteelWallFramingSystem.MaxWallHeight;
             if (framingSystem is IMasonryWallFramingSystemWithStuds masonryFramingSystemWithStuds)
                 return masonryFramingSystemWithStuds.MaxWallHeight;
+            if (framingSystem is IMasonryWallFramingSystemWithFurringChannelsAndStuds masonryFramingSystemWithFurringChannelsAndStuds)
+                return masonryFramingSystemWithFurringChannelsAndStuds.MaxWallHeight;
             if (framingSystem is IShaftWallFramingSystem shaftWallFramingSystem)
                 return shaftWallFramingSystem.MaxWallHeight;
             // Null means either no height for this type or a matching type with no value set.
