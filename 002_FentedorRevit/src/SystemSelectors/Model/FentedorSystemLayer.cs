@@ -27,10 +27,10 @@ namespace Fentedor.Revit.SystemSelectors.Model
         public override string ToString()
         {
             // Prefixes are applied innermost first, so the one added last appears first. Example:
-            // Quantity 2, Thickness 13, AirGap 20, Material Board gives "2 x 13mm Double Board
+            // Quantity 2, Thickness 13, IsDouble true, AirGap 20, Material Board gives "2 x 13mm Double Board
             // with 20mm air gap". A null Material is not guarded here.
             return Material!
-                .PrefixWhen(AirGap.HasValue,"Double ")
+                .PrefixWhen(IsDouble,"Double ")
                 .PrefixWhen(Thickness.HasValue, $"{Thickness}mm ")
                 .PrefixWhen(Quantity > 1, $"{Quantity} x ")
                 .AppendWhen(AirGap.HasValue, $" with {AirGap}mm air gap")
