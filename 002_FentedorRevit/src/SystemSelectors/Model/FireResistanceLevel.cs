@@ -81,6 +81,11 @@ namespace Fentedor.Revit.SystemSelectors.Model
             {
                 return 1;
             }
+            else if (other != null)
+            {
+                // Neither rating is higher in every part, so the parts are compared in turn.
+                return (StructuralAdequacy, Integrity, Insulation).CompareTo((other.StructuralAdequacy, other.Integrity, other.Insulation));
+            }
             else
             {
                 throw new ArgumentException("The fire resistance levels cannot be compared.", nameof(other));
@@ -109,10 +114,11 @@ namespace Fentedor.Revit.SystemSelectors.Model
             {
                 return false;
             }
-            // Holds when any single component is lower, not only when all of them are.
-            return frl1.StructuralAdequacy < frl2.StructuralAdequacy ||
-                   frl1.Integrity < frl2.Integrity ||
-                   frl1.Insulation < frl2.Insulation;
+            // Holds only when no component is higher and the ratings differ.
+            return frl1.StructuralAdequacy <= frl2.StructuralAdequacy &&
+                   frl1.Integrity <= frl2.Integrity &&
+                   frl1.Insulation <= frl2.Insulation &&
+                   frl1 != frl2;
         }
 
         public static bool operator <=(FireResistanceLevel frl1, FireResistanceLevel frl2)
@@ -130,9 +136,10 @@ namespace Fentedor.Revit.SystemSelectors.Model
             {
                 return false;
             }
-            return frl1.StructuralAdequacy > frl2.StructuralAdequacy ||
-                   frl1.Integrity > frl2.Integrity ||
-                   frl1.Insulation > frl2.Insulation;
+            return frl1.StructuralAdequacy >= frl2.StructuralAdequacy &&
+                   frl1.Integrity >= frl2.Integrity &&
+                   frl1.Insulation >= frl2.Insulation &&
+                   frl1 != frl2;
         }
 
         public static bool operator >=(FireResistanceLevel frl1, FireResistanceLevel frl2)
