@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.Web.Data;
@@ -65,9 +66,9 @@ namespace Fentedor.Revit.SystemSelectors.Parsers
                 double? thickness = null;
                 if (thicknessGroup.Success)
                 {
-                    // Parsed with the current culture, so the decimal separator depends on the
-                    // user's locale.
-                    thickness = double.Parse(thicknessGroup.Value);
+                    // Parsed with the invariant culture, since the pattern only allows a dot as
+                    // the decimal separator.
+                    thickness = double.Parse(thicknessGroup.Value, CultureInfo.InvariantCulture);
 
                     if (!unitGroup.Success)
                     {
