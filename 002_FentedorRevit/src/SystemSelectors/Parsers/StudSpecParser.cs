@@ -43,8 +43,8 @@ namespace Fentedor.Revit.SystemSelectors.Parsers
 
                 return new StudSpec
                 {
-                    Width = double.Parse(widthGroup.Value),
-                    BMT = double.Parse(bmtGroup.Value),
+                    Width = double.Parse(widthGroup.Value, System.Globalization.CultureInfo.InvariantCulture),
+                    BMT = double.Parse(bmtGroup.Value, System.Globalization.CultureInfo.InvariantCulture),
                     Type = typeGroup.Value
                 };
 
