@@ -28,9 +28,9 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
 
         public async Task ExecuteAsync(IStatusReporter statusReporter, IProgressReporter progressReporter, CancellationToken cancellationToken)
         {
+            statusReporter.PushStatus("Adding system to project");
             try
             {
-                statusReporter.PushStatus("Adding system to project");
                 progressReporter.ReportProgressIndeterminate();
                 // The adapter call is marshalled to the Revit thread, and its inner Task is
                 // awaited so its exceptions surface here.
@@ -41,6 +41,10 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
                 // Cancellation is rethrown as it is; other exceptions are not caught here and
                 // reach the caller unchanged.
                 throw;
+            }
+            finally
+            {
+                statusReporter.PopStatus();
             }
         }
     }
