@@ -164,11 +164,18 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
         }
 
         /// <summary>
-        /// Async void: an exception from LoadModelAsync is not observed by the command.
+        /// Async void: an exception from LoadModelAsync is logged here, as the command cannot observe it.
         /// </summary>
         private async void LoadModel()
         {
-            await context.LoadModelAsync(Model);
+            try
+            {
+                await context.LoadModelAsync(Model);
+            }
+            catch (Exception e)
+            {
+                Logger.Error(e, "Error loading model");
+            }
         }
         
         public ICommand LoadModelCommand { get; }
