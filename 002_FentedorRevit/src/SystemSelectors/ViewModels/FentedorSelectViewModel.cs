@@ -36,6 +36,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
         private IProjectDetailsViewModel projectDetails;
         private CancellationTokenSource projectsCancellationTokenSource;
         private AsyncStatus projectsLoadStatus = AsyncStatus.Initial;
+        private int projectsLoadVersion;
         private IProjectData selectedProject;
         private bool showProjectDetails;
 
@@ -165,7 +166,15 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
                     // empty after a failure or cancel.
                     Projects.Clear();
 
+                    var loadVersion = ++projectsLoadVersion;
+
                     var projects = await fentedorSelectContext.GetProjectsAsync(projectsCancellationTokenSource.Token);
+
+                    // A newer load has started since this one began; only the latest one fills the list.
+                    if (loadVersion != projectsLoadVersion)
+                    {
+                        return;
+                    }
 
                     foreach (var project in projects)
                     {
