@@ -174,9 +174,10 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
         private void OnSelectorChanged()
         {
             OnPropertyChanged(nameof(Selector));
-            // Only the details and framing views are rebuilt here. SelectedSystem is not
-            // recomputed when the selector changes.
+            // The details and framing views are rebuilt first, then SelectedSystem is
+            // recomputed for the new selector.
             OnSelectedItemChanged(updateShowDetails: false);
+            OnSystemSelectionChanged();
         }
 
         private void OnSelectorPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -229,9 +230,10 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
                     selectedSystem?.Activate();
                     selectedSystem?.AddPropertyChangedHandler(OnSelectedSystemPropertyChanged);
                     OnPropertyChanged(nameof(SelectedSystem));
-                    // The status changes along with the selection, so it is raised here. The load
-                    // status is raised only through the model's own change events.
+                    // The status and the load status change along with the selection, so both
+                    // are raised here.
                     OnSelectedSystemStatusChanged();
+                    OnSelectedSystemLoadStatusChanged();
                 }
             }
         }
