@@ -163,17 +163,17 @@ namespace Fentedor.Revit.SystemSelectors.Views
 
         private void UpdateSystemIllustrationImage()
         {
-            this.SystemIllustrationImageProgressBar.Visibility = this.ViewModel?.SystemIllustrationImageSource.IsDownloading == true ?
+            this.SystemIllustrationImageProgressBar.Visibility = this.ViewModel?.SystemIllustrationImageSource?.IsDownloading == true ?
                 Visibility.Visible :
                 Visibility.Collapsed;
 
-            this.SystemIllustrationImageButton.Visibility = this.ViewModel?.SystemIllustrationImageSource.IsDownloading == true ?
+            this.SystemIllustrationImageButton.Visibility = this.ViewModel?.SystemIllustrationImageSource?.IsDownloading == true ?
                 Visibility.Hidden :
                 Visibility.Visible;
 
             // Once loaded, the image height is capped at its pixel height so it is never enlarged
             // past its natural size.
-            if (this.ViewModel?.SystemIllustrationImageSource.IsDownloading == false)
+            if (this.ViewModel?.SystemIllustrationImageSource?.IsDownloading == false)
             {
                 this.SystemIllustrationImage.MaxHeight = this.ViewModel.SystemIllustrationImageSource.PixelHeight;
             }
