@@ -86,10 +86,12 @@ namespace Fentedor.Revit.SystemSelectors.Views
         }
 
         /// <summary>
-        /// Columns are appended on every change of framing system type and none are cleared first.
+        /// Columns are rebuilt on every change of framing system type; the existing ones are cleared first.
         /// </summary>
         private void OnFramingSystemTypeChanged()
         {
+            FramingOptionsDataGrid.Columns.Clear();
+
             if (ViewModel?.FramingSystemType is IFentedorFramingSystemTypeInfo framingSystem)
             {
                 dataGridColumnFactory.CreateColumnsFor(framingSystem, FramingOptionsDataGrid).ForEach(FramingOptionsDataGrid.Columns.Add);
