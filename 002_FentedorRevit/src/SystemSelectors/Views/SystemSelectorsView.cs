@@ -145,6 +145,8 @@ namespace Fentedor.Revit.SystemSelectors.Views
             (e.NewValue as INotifyPropertyChanged).AddPropertyChangedHandler(OnDataContextPropertyChanged);
 
             // Call methods directly since this handler is attached during initialization.
+            OnDetailsViewModelChanged();
+            OnFramingSystemSelectorViewModelChanged();
             OnSelectorChanged();
         }
 
