@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace Fentedor.Revit.Web.Data
 {
@@ -177,7 +178,7 @@ namespace Fentedor.Revit.Web.Data
 
         /// <summary>
         /// "NA" is the only non-numeric marker treated as absent; any other non-numeric text makes
-        /// double.Parse throw FormatException, and it parses with the current culture.
+        /// double.Parse throw FormatException, and it parses with the invariant culture.
         /// </summary>
         private double? ParseDouble(string value)
         {
@@ -186,7 +187,7 @@ namespace Fentedor.Revit.Web.Data
                 return null;
             }
 
-            return double.Parse(value);
+            return double.Parse(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
