@@ -80,8 +80,7 @@ namespace Fentedor.Revit.DB.Services
 				{
 					this.logger.Debug("Purging Element - Id: {ElementId}, Type: {ElementType}", id.Value, elementTypeName);
 					document.Delete(id);
-					transaction.Commit();
-					return true;
+					return transaction.Commit() == TransactionStatus.Committed;
 				}
 				catch (Exception ex)
 				{
