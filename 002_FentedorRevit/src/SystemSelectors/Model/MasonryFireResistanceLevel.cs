@@ -60,6 +60,11 @@ namespace Fentedor.Revit.SystemSelectors.Model
             {
                 return 1;
             }
+            else if(other != null)
+            {
+                // Both are rated, and neither rating is higher in every part.
+                return FireResistanceLevel.CompareTo(other.FireResistanceLevel);
+            }
             else
             {
                 throw new ArgumentException("The masonry fire resistance levels cannot be compared.", nameof(other));
