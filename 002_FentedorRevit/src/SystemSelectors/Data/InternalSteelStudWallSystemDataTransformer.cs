@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.Parsers;
 using Fentedor.Revit.Web.Data;
@@ -29,7 +30,7 @@ namespace Fentedor.Revit.SystemSelectors.Data
             system.ImpactSoundResistant = ParseString(data.ImpactSoundResistant);
             // Unlike the other numeric columns this is not nullable: "NA", blank or null throws,
             // so every row needs a numeric R value.
-            system.TotalRValue = double.Parse(data.TotalRValueS);
+            system.TotalRValue = double.Parse(data.TotalRValueS, CultureInfo.InvariantCulture);
             system.CavitySize = ParseNullableInt(data.Cavity1Size);
             system.CavityStudSize = ParseNullableInt(data.Cavity1FramingSize);
             system.CavityInsulationType = layerParser.Parse(data.Cavity1InsulType);

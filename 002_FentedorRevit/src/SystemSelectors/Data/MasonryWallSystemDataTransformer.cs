@@ -2,6 +2,7 @@ using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.Parsers;
 using Fentedor.Revit.Web.Data;
 using System;
+using System.Globalization;
 
 namespace Fentedor.Revit.SystemSelectors.Data
 {
@@ -35,7 +36,7 @@ namespace Fentedor.Revit.SystemSelectors.Data
             system.ImpactSoundResistant = ParseString(data.ImpactSoundResistant);
             // double.Parse throws on a null, empty or non-numeric total R-value, so one bad record
             // stops the whole transform rather than leaving the value unset.
-            system.TotalRValue = double.Parse(data.TotalRValueS);
+            system.TotalRValue = double.Parse(data.TotalRValueS, CultureInfo.InvariantCulture);
             system.Masonry = layerParser.Parse(data.Centre1Type1);
             system.Side1CavitySize = ParseNullableInt(data.Cavity1Size);
             system.Side1CavityFramingSize = ParseNullableInt(data.Cavity1FramingSize);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.Web.Data;
 
@@ -106,7 +107,7 @@ namespace Fentedor.Revit.SystemSelectors.Data
 			{
 				return null;
 			}
-			if (double.TryParse(desc, out var result))
+			if (double.TryParse(desc, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var result))
 			{
 				return result;
 			}
