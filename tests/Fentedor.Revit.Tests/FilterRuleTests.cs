@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Fentedor.Revit.SystemSelectors.Model;
 using Fentedor.Revit.SystemSelectors.ViewModels.Filters;
 using Xunit;
@@ -25,6 +26,13 @@ namespace Fentedor.Revit.Tests
             Assert.False(item.IsMatch(higher, FilterComparisonType.LessThanOrEqualTo));
             Assert.True(item.IsMatch(higher, FilterComparisonType.GreaterThanOrEqualTo));
             Assert.False(item.IsMatch(null, FilterComparisonType.GreaterThanOrEqualTo));
+
+            // Higher in one part and lower in another: neither above nor below, yet still sorted.
+            var mixed = new FireResistanceLevel(0, 90, 30);
+            Assert.False(item.IsMatch(mixed, FilterComparisonType.LessThan));
+            Assert.False(item.IsMatch(mixed, FilterComparisonType.GreaterThan));
+            var sorted = new FireResistanceLevelFilterItemGenerator().GenerateFilterItemsFor(new[] { higher, mixed, item.Frl, lower });
+            Assert.Equal(new[] { lower, item.Frl, mixed, higher }, sorted.Select(x => ((FireResistanceLevelFilterItemViewModel)x).Frl));
 
             var unrated = new FireResistanceLevelFilterItemViewModel(null, true);
             Assert.True(unrated.IsMatch(null, FilterComparisonType.GreaterThanOrEqualTo));

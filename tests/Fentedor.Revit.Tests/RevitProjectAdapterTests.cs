@@ -123,12 +123,18 @@ namespace Fentedor.Revit.Tests
                 {
                     var ex = await Assert.ThrowsAsync<InvalidStructureException>(() => adapter.AddToProjectAsync(model, default));
                     Assert.Equal(CompoundStructureError.ShellLayerOutOfRange, ex.ErrMap[-1]);
-                }
 
-                Assert.False(StandInDocuments.IsTransactionOpen(document));
-                Assert.DoesNotContain(document.Filter<WallType>(), x => x.Name == model.Name);
-                Assert.DoesNotContain(document.Filter<Material>(), x => x.Name == "Fentedor Steel Stud");
-                Assert.Empty(document.Filter<SharedParameterElement>());
+                    Assert.False(StandInDocuments.IsTransactionOpen(document));
+                    Assert.DoesNotContain(document.Filter<WallType>(), x => x.Name == model.Name);
+                    Assert.DoesNotContain(document.Filter<Material>(), x => x.Name == "Fentedor Steel Stud");
+                    Assert.Empty(document.Filter<SharedParameterElement>());
+
+                    // The material the rolled-back type loaded is loaded again for the next system.
+                    var valid = await container.Resolve<IFentedorApiClient>().GetModelAsync("ISSW-0001");
+                    await adapter.AddToProjectAsync(valid, default);
+                    var studLayer = document.GetElementByName<WallType>(valid.Name, StringComparison.Ordinal).GetCompoundStructure().GetLayers()[1];
+                    Assert.Equal("Fentedor Steel Stud", document.GetElement(studLayer.MaterialId)?.Name);
+                }
             }
         }
 

@@ -1,7 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using Fentedor.Revit.SystemSelectors.Data;
@@ -37,6 +39,25 @@ namespace Fentedor.Revit.Tests
                 Transform<ICeilingAttenuationClassSystemData, CeilingAttenuationClassSystem>(container, (await client.GetCeilingAttenuationClassSystemOptionsAsync(false, default)).Systems);
                 Transform<IHorizontalSteelStudCeilingSystemData, HorizontalSteelStudCeilingSystem>(container, (await client.GetHorizontalSteelStudCeilingSystemOptionsAsync(false, default)).Systems);
                 Transform<IHorizontalShaftWallSystemData, HorizontalShaftWallSystem>(container, (await client.GetHorizontalShaftWallSystemOptionsAsync(false, default)).Systems);
+            }
+        }
+
+        [Fact]
+        public async Task CatalogueNumbersReadAsServedOnAMachineWithACommaDecimalSeparator()
+        {
+            using (var container = TestEnvironment.CreateBuilder().Build())
+            {
+                var data = (await container.Resolve<IFentedorApiClient>().GetInternalSteelStudWallSystemOptionsAsync(false, default)).Systems.First(x => x.SystemId == "ISSW-0001");
+                var culture = CultureInfo.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    Assert.Equal(2.1, container.Resolve<IFentedorDataTransformer<IInternalSteelStudWallSystemData, InternalSteelStudWallSystem>>().Transform(data).TotalRValue);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
             }
         }
 
