@@ -110,7 +110,7 @@ public class UpdaterWindowViewModel : ActivatableViewModel, IDisposable
             {
                 // An API version above 2 marks the update as required, e.g. 3; null or 2 only
                 // marks it available.
-                if (updateInfo.ApiVersion is > 2)
+                if (updateInfo.ApiVersion is > FentedorWebApi.Version)
                 {
                     StatusMessage = "An update is required";
                     logger.Information("Update required - Version: {Version}, API Version: {ApiVersion}",
