@@ -33,8 +33,7 @@ namespace Fentedor.Revit.Configuration
         /// </summary>
         public T GetSection<T>(Func<T> defaultFunc) where T : ConfigurationSection
         {
-            var configSection = GetSection<T>() ?? defaultFunc();
-            return configSection;
+            return GetSection<T>() ?? defaultFunc();
         }
 
 

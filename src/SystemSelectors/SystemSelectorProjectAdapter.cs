@@ -385,7 +385,7 @@ namespace Fentedor.Revit.SystemSelectors
             type.SetParameter(BuiltInParameter.ALL_MODEL_URL,               data.Url,               throwIfMissing: false);
             type.SetParameter(BuiltInParameter.ALL_MODEL_DESCRIPTION,       data.Description,       throwIfMissing: false);
             // Type comments are always cleared on the type.
-            type.SetParameter(BuiltInParameter.ALL_MODEL_TYPE_COMMENTS,     (string)null,           throwIfMissing: false);
+            type.SetParameter(BuiltInParameter.ALL_MODEL_TYPE_COMMENTS,     null,                   throwIfMissing: false);
             type.SetParameter(BuiltInParameter.UNIFORMAT_CODE,              data.AssemblyCode,      throwIfMissing: false);
 
 

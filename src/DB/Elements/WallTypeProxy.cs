@@ -37,9 +37,7 @@ namespace Fentedor.Revit.DB.Elements
                 if (maxWallHeight != null)
                 {
                     var heightInRevitUnits = maxWallHeight.AsDouble();
-                    var heightInMetres = unitConversionService.RevitInternalUnitsToMetres(heightInRevitUnits);
-
-                    return heightInMetres;
+                    return unitConversionService.RevitInternalUnitsToMetres(heightInRevitUnits);
                 }
                 return null;
             }

@@ -87,10 +87,10 @@ namespace Fentedor.Revit.SystemSelectors.Views
 
         private void UpdateComparisonTypeIndicator()
         {
-            // A DataContext that is not a value filter casts 0 to the enum; it must fall into a
-            // case below or the lookup throws.
-            var comparisonType = (FilterComparisonType)
-                ((this.DataContext as IValueFilterViewModel)?.ComparisonType ?? 0);
+            // A DataContext that is not a value filter gives Equals; it must fall into a case
+            // below or the lookup throws.
+            var comparisonType =
+                (this.DataContext as IValueFilterViewModel)?.ComparisonType ?? FilterComparisonType.Equals;
 
             var imageResourceKey = GetComparisonTypeImageResourceKey(comparisonType);
             if (imageResourceKey != null)

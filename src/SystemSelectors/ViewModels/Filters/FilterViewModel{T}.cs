@@ -10,8 +10,7 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels.Filters
             // "is T" is false for null.
             if (obj is T)
             {
-                var x = (T)obj;
-                return Passes(x);
+                return Passes((T)obj);
             }
             return false;
         }
