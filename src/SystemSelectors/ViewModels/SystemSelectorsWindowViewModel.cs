@@ -200,10 +200,10 @@ namespace Fentedor.Revit.SystemSelectors.ViewModels
                 // when it is changed below.
                 var statusVm = await GetStatusAsync(data, cancellationToken);
 
-                var adapter = new AddToProjectOperation(revitThreadDispatcher, projectAdapter, data);
+                var operation = new AddToProjectOperation(revitThreadDispatcher, projectAdapter, data);
                 // Blocks in a modal status dialog while the operation runs on the Revit
                 // dispatcher.
-                var statusResult = opStatusWindowService.ShowDialog(windowHandle, "Add System To Project | Fentedor", adapter);
+                var statusResult = opStatusWindowService.ShowDialog(windowHandle, "Add System To Project | Fentedor", operation);
 
                 if (statusResult.Result == true)
                 {
