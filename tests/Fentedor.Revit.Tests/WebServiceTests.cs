@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using Fentedor.Revit.SystemSelectors.Data;
@@ -49,14 +48,14 @@ namespace Fentedor.Revit.Tests
             {
                 var data = (await container.Resolve<IFentedorApiClient>().GetInternalSteelStudWallSystemOptionsAsync(false, default)).Systems.First(x => x.SystemId == "ISSW-0001");
                 var culture = CultureInfo.CurrentCulture;
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
                 try
                 {
                     Assert.Equal(2.1, container.Resolve<IFentedorDataTransformer<IInternalSteelStudWallSystemData, InternalSteelStudWallSystem>>().Transform(data).TotalRValue);
                 }
                 finally
                 {
-                    Thread.CurrentThread.CurrentCulture = culture;
+                    CultureInfo.CurrentCulture = culture;
                 }
             }
         }
